@@ -16,7 +16,7 @@ using System.Windows.Forms;
 using System.Xml;
 using BDXFtp;
 using BDXDeleteControl;
-using BDXInfoControl;
+using Form2 = BDXEDLControl.Form1;
 
 namespace BDXDownLoadControl
 {

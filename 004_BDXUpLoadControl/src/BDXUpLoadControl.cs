@@ -16,6 +16,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
 using BDXFtp;
+using BDXDeleteControl;
+using Form2 = BDXEDLControl.Form1;
 
 namespace BDXUpLoadControl {
     /// <summary>

@@ -23,6 +23,21 @@ namespace DALVITRO.Easymenu
 		public string HLImageFile;
 		public ImageLayout HLImageLayout;
 		public bool ChapterNumberVisible;
+
+		/// <summary>
+		/// Back to the values a new attribute has.
+		/// </summary>
+		public void ResetContents()
+		{
+			Area = ButtonArea.ThumbnailOnly;
+			HLFrameVisible = true;
+			playbackButtonSize = Size.Empty;
+			HLFrameThickness = 0;
+			HLImageVisible = false;
+			HLImageFile = null;
+			HLImageLayout = 0;
+			ChapterNumberVisible = false;
+		}
 	}
 
 }

@@ -46,5 +46,23 @@ namespace DALVITRO.Easymenu
 		public Point TextboxOffset;
 		public int TextboxTransparency;
 		public ImageLayout TextboxAlignment;
+
+		/// <summary>
+		/// Back to the values a new attribute has.
+		/// </summary>
+		public void ResetContents()
+		{
+			Visible = false;
+			Rows = 1;
+			CharsInRow = 10;
+			InitialColor = SelectionColor = ExecutionColor = 0;
+			InitialBorderColor = SelectionBorderColor = ExecutionBorderColor = 0;
+			TextAlign = Align.Left;
+			TextboxVisible = false;
+			TextboxBkImageFile = null;
+			TextboxOffset = Point.Empty;
+			TextboxTransparency = 0;
+			TextboxAlignment = 0;
+		}
 	}
 }

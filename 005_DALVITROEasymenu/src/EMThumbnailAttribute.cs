@@ -13,5 +13,17 @@ namespace DALVITRO.Easymenu
 		public int FrameThickness;
 		public int FrameTransparency;
 		public int FrameColor;
+
+		/// <summary>
+		/// Back to the values a new attribute has.
+		/// </summary>
+		public void ResetContents()
+		{
+			Visible = false;
+			ThumbnailSize = Size.Empty;
+			FrameThickness = 0;
+			FrameTransparency = 0;
+			FrameColor = 0;
+		}
 	}
 }

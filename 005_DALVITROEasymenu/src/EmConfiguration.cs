@@ -132,6 +132,8 @@ namespace DALVITRO.Easymenu
                                     case "DefaultBkGndColor":           DefaultBkGndColor = nav.Value;                          break;
                                     case "DefaultText":                 DefaultText = nav.Value;                                break;
                                     case "FontFile":                    FontFile = nav.Value;                                   break;
+                                    case "ResourceFile":                ResourceFile = nav.Value;                               break;
+                                    case "NavBtnFramethickness":        NavBtnFramethickness = Convert.ToInt32(nav.Value);      break;
                                     case "DefaultPALThumbnail":         DefaultPALThumbnail = nav.Value;                        break;
                                     case "DefaultNTSCThumbnail":        DefaultNTSCThumbnail = nav.Value;                       break;
                                     case "DefaultTemplateFolder":       DefaultTemplateFolder = nav.Value;                      break;
@@ -207,6 +209,8 @@ namespace DALVITRO.Easymenu
 				xtw.WriteElementString("DefaultPALThumbnail",DefaultPALThumbnail);
 				xtw.WriteElementString("DefaultNTSCThumbnail",DefaultNTSCThumbnail);
 				xtw.WriteElementString("FontFile",FontFile);
+				xtw.WriteElementString("ResourceFile",ResourceFile);
+				xtw.WriteElementString("NavBtnFramethickness",NavBtnFramethickness.ToString());
 				
 				
 				// Closes the still-open Configuration element; Close then flushes the writer and

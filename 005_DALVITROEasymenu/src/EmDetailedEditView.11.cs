@@ -19,11 +19,11 @@ namespace DALVITRO.Easymenu
         {
             add
             {
-                d += value;
+                selectionChangedHandler += value;
             }
             remove
             {
-                d -= value;
+                selectionChangedHandler -= value;
             }
         }
 		#endregion	

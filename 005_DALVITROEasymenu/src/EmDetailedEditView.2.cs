@@ -449,8 +449,8 @@ namespace DALVITRO.Easymenu
 		/// </summary>
 		private void RaiseSelectionChanged(int objectId, SelectionType type)
 		{
-			if( SelectionChanged != null && raiseSelectionChanged ){
-				this.SelectionChanged(this, new EmSelectionChangedEventArgs(objectId, type));
+			if( selectionChangedHandler != null && raiseSelectionChanged ){
+				this.selectionChangedHandler(this, new EmSelectionChangedEventArgs(objectId, type));
 			}
 		}
 

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System;
 using System.IO;
+using EmTemplateVideoType = DALVITRO.Easymenu.VideoType;
 namespace DALVITRO.Easymenu
 {
     ///<summary>

@@ -12,13 +12,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FileIO;
-using TemplateData;
-using DALVITRO.CommonLib;
-using DALVITRO.CommonLib.UI.Forms;
-using DALVITRO.CommonLib.UI.DragDrop;
 using BDXDownLoadControl;
-using DALVITRO.Easymenu.ProjectManager;
 using BDXUpLoadControl;
 
 namespace DALVITRO.Easymenu

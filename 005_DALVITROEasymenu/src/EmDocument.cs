@@ -1098,6 +1098,11 @@ namespace DALVITRO.Easymenu
 		/// <param name="error"></param>
 		/// <param name="type"></param>
 		/// <returns></returns>
+		public DialogResult ShowMessage(string error, MessageBoxIcon type)
+		{
+			return ShowMessage(error, type, MessageBoxButtons.OK);
+		}
+
 		public DialogResult ShowMessage(string error, MessageBoxIcon type, MessageBoxButtons buttonType)
 		{
 			// The first argument is a resource key for the message text, not the text itself; the

@@ -15,9 +15,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using BDXDLControl;
 using System.IO;
-using BDXUPControl; 
 
 
 namespace DALVITRO.Easymenu
@@ -166,7 +164,7 @@ namespace DALVITRO.Easymenu
 		/// </summary>
 		public enum ViewMode
 		{
-			Wizard = 0, Edit = 1	
+			Wizard = 0, Edit = 1, Preview = 2
 		}
 
 		public EmConfiguration config = null;

@@ -93,7 +93,8 @@ namespace DALVITRO.Easymenu
 		Top2Bottom=0,
 		Bottom2Top,
 		Left2Right,
-		Right2Left
+		Right2Left,
+		Default=Top2Bottom
 	}
 
 	/// <summary>
@@ -163,7 +164,8 @@ namespace DALVITRO.Easymenu
 		/// <summary>
 		/// None comes last with value 4, so a default ViewID is Wizard rather than None.
 		/// </summary>
-		None
+		None,
+		Undo
 	}
 
 	/// <summary>
@@ -176,8 +178,19 @@ namespace DALVITRO.Easymenu
 		/// Wizard and DetailedEdit match ViewID's first two members in name and value (0 and 1), so
 		/// a cast between the two enums maps them onto each other.
 		/// </summary>
-		DetailedEdit
+		DetailedEdit,
+		Simple=Wizard
 	}
 	#endregion
 
+	/// <summary>
+	/// Template type named by the chapter document; os525 (525 lines) is NTSC.
+	/// </summary>
+	public class EmChapterDocument
+	{
+		public enum TypeOfTemplate
+		{
+			os525 = VideoType.NTSC
+		}
+	}
 }
