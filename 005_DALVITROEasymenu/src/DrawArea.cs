@@ -75,7 +75,7 @@ namespace DALVITRO.Easymenu
 			else
 			{
                 // 画像はEmImage使用して読込む
-                newImage = EmImage.Load( fpath );
+                newImage = EmImage.Load( fname );
 				images.Add(newImage);
 				filenames.Add(fpath);
 			}			

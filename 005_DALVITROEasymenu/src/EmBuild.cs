@@ -35,7 +35,7 @@ namespace DALVITRO.Easymenu
 		EmDocument easymenuDoc;
 
 		/// <summary>
-		/// Folder that receives every output file. It ends in a backslash so that file names are
+		/// Folder that receives every output file. It ends in a path separator so that file names are
 		/// appended to it directly.
 		/// </summary>
 		private string buildPath;
@@ -51,7 +51,7 @@ namespace DALVITRO.Easymenu
 			// buildPath is fixed here, so changing the document's TemplateFolder after
 			// construction does not move the build output, although the digest in Build reads
 			// TemplateFolder again.
-			buildPath = emDoc.TemplateFolder + "\\Build\\";
+			buildPath = Path.Combine(emDoc.TemplateFolder, "Build") + Path.DirectorySeparatorChar;
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace DALVITRO.Easymenu
 				this.CreateTxtBox(Color.White);
 
 				// added on 2004/11/12
-				if(!this.easymenuDoc.SaveDigest(easymenuDoc.TemplateFolder + "\\digest"))
+				if(!this.easymenuDoc.SaveDigest(Path.Combine(easymenuDoc.TemplateFolder, "digest")))
 				{
 					return false;
 				}

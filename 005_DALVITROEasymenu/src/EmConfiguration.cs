@@ -67,7 +67,7 @@ namespace DALVITRO.Easymenu
             XPathNavigator iter;
 			try
 			{
-			    string strFile = GetInstalledPath()+@"\Emconfig.xml";
+			    string strFile = Path.Combine(GetInstalledPath(), "Emconfig.xml");
 			    // Open the file as an XPath Document
                 XPathDocument doc = new XPathDocument(strFile);
 				XPathNavigator nav;
@@ -171,7 +171,7 @@ namespace DALVITRO.Easymenu
 		{
 			try
 			{
-				string strFile = GetInstalledPath()+@"\Emconfig.xml";
+				string strFile = Path.Combine(GetInstalledPath(), "Emconfig.xml");
 				XmlTextWriter xtw=null;
 				// Creating the writer replaces any existing file at this path.
 				xtw = new XmlTextWriter(strFile,System.Text.Encoding.UTF8);

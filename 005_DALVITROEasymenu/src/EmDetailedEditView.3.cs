@@ -35,7 +35,7 @@ namespace DALVITRO.Easymenu {
       // Only the base name of the given file is used. The candidate is always built inside the
       // highlight folder, whatever folder the original file is in. For example, a file named
       // next.png gives the candidate folder\next_highlight.bmp.
-      string path = DENavigationButtonHighlightFolder + @"\";
+      string path = DENavigationButtonHighlightFolder + Path.DirectorySeparatorChar;
       string fileWithoutExt = Path.GetFileNameWithoutExtension(file);
       System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(DENavigationButtonHighlightFolder);
       // If the highlight folder does not exist, no candidate is tried and null is returned.

@@ -348,10 +348,10 @@ namespace DALVITRO.Easymenu {
 		/// Built once from the install path when the control is constructed, so a later change to
 		/// the install path is not seen. Initialize scans this folder.
 		/// </summary>
-		private	string				DENavigationButtonFolder	= EmConfiguration.GetInstalledPath() + 
-																"\\NAVbuttons";
-		private	string				DENavigationButtonHighlightFolder	= EmConfiguration.GetInstalledPath() + 
-																"\\Highlights\\NAVbuttons";
+		private	string				DENavigationButtonFolder	= Path.Combine(EmConfiguration.GetInstalledPath(), 
+																"NAVbuttons");
+		private	string				DENavigationButtonHighlightFolder	= Path.Combine(EmConfiguration.GetInstalledPath(), 
+																"Highlights", "NAVbuttons");
 		private	int					tabIndex					= 0;
 		private bool				raiseSelectionChanged		= true;
 		private bool				tabSelChangeError			= false;

@@ -90,7 +90,7 @@ namespace DALVITRO.Easymenu
 		/// </summary>
 		private string				defaultChapterText;
 		/// <summary>
-		/// Absolute path: the installed folder, a backslash, and the PAL or NTSC thumbnail file
+		/// Absolute path: the installed folder, a path separator, and the PAL or NTSC thumbnail file
 		/// named in configuration. The TemplateVideoType setter recomputes it.
 		/// </summary>
 		private string				defaultThumbnail;
@@ -518,7 +518,7 @@ namespace DALVITRO.Easymenu
 				templateVideoType = value;
 
 				//depending on video type, set default thumbnail
-				defaultThumbnail = EmConfiguration.GetInstalledPath() + @"\";
+				defaultThumbnail = EmConfiguration.GetInstalledPath() + Path.DirectorySeparatorChar;
 				if (templateVideoType == VideoType.PAL)
 					defaultThumbnail += mainWindow.config.DefaultPALThumbnail;
 				else
@@ -668,14 +668,14 @@ namespace DALVITRO.Easymenu
 			defaultChapterText		= mainWindow.config.DefaultText;
 			// This uses the video type left over from before the reset. The TemplateVideoType
 			// assignment near the end of this method recomputes the path for the configured type.
-			defaultThumbnail		= EmConfiguration.GetInstalledPath() + @"\";
+			defaultThumbnail		= EmConfiguration.GetInstalledPath() + Path.DirectorySeparatorChar;
 			if (TemplateVideoType == VideoType.PAL)
 				defaultThumbnail += mainWindow.config.DefaultPALThumbnail;
 			else
 				defaultThumbnail += mainWindow.config.DefaultNTSCThumbnail;
 
 			// Font path is the installed folder joined with the font file named in configuration.
-			FontFile				= EmConfiguration.GetInstalledPath() + @"\" + mainWindow.config.FontFile;
+			FontFile				= Path.Combine(EmConfiguration.GetInstalledPath(), mainWindow.config.FontFile);
 			navBtnFrameThickness	= mainWindow.config.NavBtnFramethickness;
 
 			//reset template info
@@ -891,10 +891,10 @@ namespace DALVITRO.Easymenu
 		{
 			// update the image paths, so that image can be retreived from template folder
 			string folderName = "";
-			// The folder is everything before the last backslash: "C:\T\menu\menu.emt" gives
-			// "C:\T\menu". A name with no backslash makes Substring throw, and OpenDocument
+			// The folder is everything before the last path separator: "C:\T\menu\menu.emt" gives
+			// "C:\T\menu". A name with no path separator makes Substring throw, and OpenDocument
 			// catches that.
-			int index = templatefileName.LastIndexOf("\\");
+			int index = templatefileName.LastIndexOf(Path.DirectorySeparatorChar);
 			folderName = templatefileName.Substring(0, index);
 			// TemplateFolder must be set before RestoreImagePaths, because MakeimagepathsAbsolute
 			// puts this folder in front of every stored file name.
@@ -1204,13 +1204,13 @@ namespace DALVITRO.Easymenu
 			//then, serialize template into Xml file
 
 			// get last name (ex. of a full path name: C\a\b\c, get c)
-			index = fullFolderName.LastIndexOf("\\");
+			index = fullFolderName.LastIndexOf(Path.DirectorySeparatorChar);
 			// Takes the last path part: "C:\T\menu" gives "menu", so the file becomes
-			// "C:\T\menu\menu.emt". A trailing backslash leaves the name empty.
+			// "C:\T\menu\menu.emt". A trailing separator leaves the name empty.
 			folderName = fullFolderName.Substring(index+1);
 
 			// generate fileName    = fullFolderName + \ + folderName + .emt
-			fileName = fullFolderName + @"\" + folderName + ".emt";
+			fileName = fullFolderName + Path.DirectorySeparatorChar + folderName + ".emt";
 
 			// Serialize traces and swallows its own errors, so the restore below still runs when
 			// writing the XML fails.
@@ -1244,10 +1244,10 @@ namespace DALVITRO.Easymenu
 			// convert an image file path from absolute to relative
 			// get last name (ex. of a full path name: C\a\b\c, get c)
 			int index;
-			// Keeps the text after the last backslash: "C:\img\a.jpg" gives "a.jpg". A name with
-			// no backslash gives index -1+1 = 0 and is returned unchanged, so a bare name stays
+			// Keeps the text after the last path separator: "C:\img\a.jpg" gives "a.jpg". A name with
+			// no path separator gives index -1+1 = 0 and is returned unchanged, so a bare name stays
 			// the same.
-			index = fileName.LastIndexOf("\\");
+			index = fileName.LastIndexOf(Path.DirectorySeparatorChar);
 			fileName = fileName.Substring(index+1);
 			return fileName;
 		}
@@ -1257,7 +1257,7 @@ namespace DALVITRO.Easymenu
 		{
 			// Adds the folder every time without checking, so a path must be made relative before
 			// it is made absolute again; otherwise the folder is added twice.
-			fileName = TemplateFolder + @"\"  + fileName;
+			fileName = Path.Combine(TemplateFolder, fileName);
 			return fileName;
 		}
 
@@ -1402,7 +1402,7 @@ namespace DALVITRO.Easymenu
 			// chapter button image files can be duplicate since user can select the same images in different chapter buttons
 
 			// copy highlight image for chapter button
-			string imageFile = fullFolderName + @"\playback_h1";
+			string imageFile = Path.Combine(fullFolderName, "playback_h1");
 			string extension="";	// of a file name
 
 			try
@@ -1458,9 +1458,9 @@ namespace DALVITRO.Easymenu
 					// The number is padded to three digits: position 1 gives back001, position 12
 					// gives back012, and position 100 or above gives four digits such as back0100.
 					if (i < 10 )
-						fileName = fullFolderName + @"\" + "back00" + i.ToString() + extension;
+						fileName = fullFolderName + Path.DirectorySeparatorChar + "back00" + i.ToString() + extension;
 					else
-						fileName = fullFolderName + @"\" + "back0" + i.ToString() + extension;
+						fileName = fullFolderName + Path.DirectorySeparatorChar + "back0" + i.ToString() + extension;
 
 					// Make Sure Image File is NOT Same as  Target File in case of Save Operations
 					if (backimage.ImageFile.ToLower() != fileName.ToLower())
@@ -1526,24 +1526,24 @@ namespace DALVITRO.Easymenu
 					switch (navBtn.Type)
 					{
 						case EmNavigationButton.ButtonType.GroupBack:
-							newImageFile = path + @"\" + "grpjmpp" + extension;
-							newImageFilehl = path + @"\" + "grpjmpp_hl" + extensionhl;
+							newImageFile = path + Path.DirectorySeparatorChar + "grpjmpp" + extension;
+							newImageFilehl = path + Path.DirectorySeparatorChar + "grpjmpp_hl" + extensionhl;
 							break;
 						case EmNavigationButton.ButtonType.GroupNext:
-							newImageFile = path + @"\" + "grpjmpa" + extension;
-							newImageFilehl = path + @"\" + "grpjmpa_hl" + extensionhl;
+							newImageFile = path + Path.DirectorySeparatorChar + "grpjmpa" + extension;
+							newImageFilehl = path + Path.DirectorySeparatorChar + "grpjmpa_hl" + extensionhl;
 							break;
 						case EmNavigationButton.ButtonType.PageBack:
-							newImageFile = path + @"\" + "arwp" + extension;
-							newImageFilehl = path + @"\" + "arwp_hl" + extensionhl;
+							newImageFile = path + Path.DirectorySeparatorChar + "arwp" + extension;
+							newImageFilehl = path + Path.DirectorySeparatorChar + "arwp_hl" + extensionhl;
 							break;
 						case EmNavigationButton.ButtonType.PageNext:
-							newImageFile = path + @"\" + "arwa" + extension;
-							newImageFilehl = path + @"\" + "arwa_hl" + extensionhl;
+							newImageFile = path + Path.DirectorySeparatorChar + "arwa" + extension;
+							newImageFilehl = path + Path.DirectorySeparatorChar + "arwa_hl" + extensionhl;
 							break;
 						case EmNavigationButton.ButtonType.PageJump:
-							newImageFile = path + @"\" + "jmp" + extension;
-							newImageFilehl = path + @"\" + "jmp_hl" + extensionhl;
+							newImageFile = path + Path.DirectorySeparatorChar + "jmp" + extension;
+							newImageFilehl = path + Path.DirectorySeparatorChar + "jmp_hl" + extensionhl;
 							break;
 					}
 
@@ -1628,7 +1628,7 @@ namespace DALVITRO.Easymenu
 						// As We need a one image name for Jump Current button
 						// we generate the jmpcrt image
 						extension = Path.GetExtension(PageJumpCurrentFile);
-						newImageFile = path + @"\" + "jmpcrt" + extension;
+						newImageFile = path + Path.DirectorySeparatorChar + "jmpcrt" + extension;
 						if (PageJumpCurrentFile.ToLower() != newImageFile.ToLower())
 						{
 							File.Copy(PageJumpCurrentFile, newImageFile,true);
@@ -1660,7 +1660,7 @@ namespace DALVITRO.Easymenu
 			string extension = "";
 
 			//generate file name
-			string tb = path + @"\" + "tbox";
+			string tb = path + Path.DirectorySeparatorChar + "tbox";
 
 			try
 			{

@@ -1260,7 +1260,7 @@ namespace DALVITRO.Easymenu
 												
 						extractedDialogFile = System.IO.Path.GetDirectoryName(savedialogFile);
 						filename1 = System.IO.Path.GetFileNameWithoutExtension(savedialogFile);
-						extractedDialogFile = extractedDialogFile + "\\" + filename1;
+						extractedDialogFile = Path.Combine(extractedDialogFile, filename1);
 						break;
 
 				}
@@ -1276,14 +1276,14 @@ namespace DALVITRO.Easymenu
 		}
 
 		/// <summary>
-		/// Returns everything before the last backslash; for example, "D:\Tpl\Menu1\Menu1.emt"
+		/// Returns everything before the last path separator; for example, "D:\Tpl\Menu1\Menu1.emt"
 		/// gives "D:\Tpl\Menu1".
 		/// </summary>
 		private string GetFolderForTemplate(string templateName)
 		{
 			string templateFolder = "";
 
-			int lastBackSlash = templateName.LastIndexOf("\\");
+			int lastBackSlash = templateName.LastIndexOf(Path.DirectorySeparatorChar);
 			templateFolder = templateName.Substring(0, lastBackSlash);
 			return templateFolder;
 		}
@@ -1351,9 +1351,9 @@ namespace DALVITRO.Easymenu
 				// gives folder "D:\Tpl\Menu1", template name "Menu1" and document name
 				// "D:\Tpl\Menu1\Menu1.emt".
 				dialogName = ExtractTemplateFolderName(SaveFileDialog1.FileName);
-				lastBslash = dialogName.LastIndexOf("\\");
+				lastBslash = dialogName.LastIndexOf(Path.DirectorySeparatorChar);
 				string templateName = dialogName.Substring(lastBslash+1);
-				document.DocumentName = dialogName + "\\" + templateName + ".emt";
+				document.DocumentName = dialogName + Path.DirectorySeparatorChar + templateName + ".emt";
 				SetCaption(templateName);
 				
 
@@ -1471,10 +1471,10 @@ namespace DALVITRO.Easymenu
 			{
 				case ".bmp":
 					templateName = System.IO.Path.GetFileNameWithoutExtension(selectedFileName);
-					folderName = System.IO.Path.GetDirectoryName(selectedFileName) + "\\" + templateName;
+					folderName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(selectedFileName), templateName);
 					if(System.IO.Directory.Exists(folderName))
 					{
-						returnFileName = folderName+ "\\" + templateName + ".emt";
+						returnFileName = folderName+ Path.DirectorySeparatorChar + templateName + ".emt";
 						if(System.IO.File.Exists(returnFileName))
 						{
 							return returnFileName;

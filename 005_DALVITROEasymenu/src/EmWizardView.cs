@@ -214,12 +214,12 @@ namespace DALVITRO.Easymenu
         /// Folder under the installed path that Initialize scans for selectable navigation button
         /// images.
         /// </summary>
-        private string WizNavigationButtonFolder = EmConfiguration.GetInstalledPath() + "\\NAVbuttons";
+        private string WizNavigationButtonFolder = Path.Combine(EmConfiguration.GetInstalledPath(), "NAVbuttons");
         /// <summary>
         /// Folder that CheckHighlightFileName searches for a matching highlight image for each
         /// chosen button.
         /// </summary>
-        private string WizNavigationButtonHighlightFolder = EmConfiguration.GetInstalledPath() + "\\Highlights\\NAVbuttons";
+        private string WizNavigationButtonHighlightFolder = Path.Combine(EmConfiguration.GetInstalledPath(), "Highlights", "NAVbuttons");
         private Label lblWelcomeP3;
         private Label lblWelcomeP4;
         private Label lblWelcomeP5;
@@ -387,13 +387,13 @@ namespace DALVITRO.Easymenu
         }
 
         /// <summary>
-        /// Returns the text after the last backslash: a path ending "NAVbuttons\arrow.bmp" gives
-        /// "arrow.bmp". With no backslash, LastIndexOf gives -1, the start becomes 0 and the whole
+        /// Returns the text after the last path separator: a path ending "NAVbuttons\arrow.bmp" gives
+        /// "arrow.bmp". With no path separator, LastIndexOf gives -1, the start becomes 0 and the whole
         /// string comes back.
         /// </summary>
         private string GetFileNameFromFullPath(string fullPath)
         {
-            return fullPath.Substring(fullPath.LastIndexOf("\\") + 1);
+            return fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
         }
 
 		/// <summary>
@@ -1116,7 +1116,7 @@ namespace DALVITRO.Easymenu
             string strHighlight = null;
 
             string strFileName = GetFileNameFromFullPath(file);                                   
-            string strPath = WizNavigationButtonHighlightFolder + "\\";
+            string strPath = WizNavigationButtonHighlightFolder + Path.DirectorySeparatorChar;
 
             // Drops the last four characters, the dot and a three-letter extension, so "arrow.bmp"
             // becomes "arrow".
