@@ -222,10 +222,10 @@ namespace DALVITRO.Easymenu
 				rdoPAL.Checked = true;
 			}
 			SafeZone initialSafetyZone = configuration.SafetyZone;
-			spnTop.Text = initialSafetyZone.dyTop.ToString();
-			spnBottom.Text = initialSafetyZone.dyBottom.ToString();
-			spnLeft.Text = initialSafetyZone.dxLeft.ToString();
-			spnRight.Text = initialSafetyZone.dxRight.ToString();
+			spnTop.Value = initialSafetyZone.dyTop;
+			spnBottom.Value = initialSafetyZone.dyBottom;
+			spnLeft.Value = initialSafetyZone.dxLeft;
+			spnRight.Value = initialSafetyZone.dxRight;
 			// The colour is stored as a packed ARGB int, the inverse of the ToArgb call in
 			// btnApply_Click.
 			pnlColor.BackColor = Color.FromArgb(configuration.SafetyZoneColor);
@@ -235,10 +235,10 @@ namespace DALVITRO.Easymenu
 			IPAddress iPAddress = IPAddress.Parse(configuration.IPAddress);
 			byte[] byteIP = new byte[4] ;
 			byteIP = iPAddress.GetAddressBytes();
-			spnIP1.Text = byteIP[0].ToString();
-			spnIP2.Text = byteIP[1].ToString();
-			spnIP3.Text = byteIP[2].ToString();
-			spnIP4.Text = byteIP[3].ToString();
+			spnIP1.Value = byteIP[0];
+			spnIP2.Value = byteIP[1];
+			spnIP3.Value = byteIP[2];
+			spnIP4.Value = byteIP[3];
 			int quality = configuration.JPEGQuality ;
 			// TrackBar.Value throws ArgumentOutOfRangeException outside the designer range of 10
 			// to 100.
