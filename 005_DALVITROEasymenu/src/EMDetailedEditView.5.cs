@@ -358,7 +358,7 @@ namespace DALVITRO.Easymenu
 					// IndexOf gives -1 for a path not in the default list, and that case falls
 					// through to clearing the list selection.
 					index = ButtonFileNames.IndexOf(imageFile);
-					if(index > 0)
+					if(index >= 0)
 					{
 						this.lstNavBtnDefaultImages.Items[ index].Selected = true;
 						this.lstNavBtnDefaultImages.EnsureVisible(index);

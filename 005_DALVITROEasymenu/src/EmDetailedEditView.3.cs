@@ -518,19 +518,20 @@ namespace DALVITRO.Easymenu {
         }
       
       // Selection events are held off while the saved index is restored. An index out of range
-      // falls back to the first button.
+      // falls back to the first button, or to none while the template has no chapter buttons.
       raiseSelectionChanged = false;
       try {
         cmbChpBtnID.SelectedIndex = ChpBtnComboIndex;
         } catch (Exception) {
-        cmbChpBtnID.SelectedIndex = 0;
+        cmbChpBtnID.SelectedIndex = cmbChpBtnID.Items.Count > 0 ? 0 : -1;
         }
         
 			FillDEChapterButtons();
 			
       HiLightFrm_CheckedChanged(this, new System.EventArgs());
       HiLightImg_CheckedChanged(this, new System.EventArgs());
-      ChapterBtnId_ValueChanged(this, new System.EventArgs());
+      if (cmbChpBtnID.SelectedIndex >= 0)
+        ChapterBtnId_ValueChanged(this, new System.EventArgs());
 
       raiseSelectionChanged = true;
 			reset = false;
