@@ -308,8 +308,8 @@ namespace BDXEDLControl
 				{
 					// Filename check is case-sensitive: C:\data\X200.edl passes, while x200.edl,
 					// or X200.edl.bak chosen through the dialog's file name box, returns "-1".
-					if(openFileDialog1.FileName.EndsWith("\\X200.edl")
-						|| openFileDialog1.FileName.EndsWith("\\X200.csv"))
+					if(openFileDialog1.FileName.EndsWith(Path.DirectorySeparatorChar + "X200.edl")
+						|| openFileDialog1.FileName.EndsWith(Path.DirectorySeparatorChar + "X200.csv"))
 					{
 						FileInfo fi = new FileInfo(openFileDialog1.FileName);
 						// The limit is inclusive: a file of exactly 100,000 bytes is accepted and

@@ -911,7 +911,7 @@ namespace BDXDownLoadControl
 				return ;
 			}
 
-			string dlfolder = localPath + "\\" + dlrootfolder;
+			string dlfolder = System.IO.Path.Combine(localPath, dlrootfolder);
 
 
 			try{
@@ -966,7 +966,7 @@ namespace BDXDownLoadControl
 					}
 
 					
-					string str =  dlfolder + "\\" + str_templatenumber;
+					string str =  System.IO.Path.Combine(dlfolder, str_templatenumber);
 					// The local subfolder is created before GetFolder runs, so if a fetch fails
 					// its empty folder stays on disk.
 					System.IO.Directory.CreateDirectory(str);

@@ -788,9 +788,9 @@ namespace BDXUpLoadControl {
 	    try {
 		if (openFileDialog1.ShowDialog() == DialogResult.OK) {
 		    // The filter alone does not force the name, so this check enforces it;
-		    // "C:\a\template.txt" passes, while "C:\a\mytemplate.txt" fails because the backslash
+		    // "C:\a\template.txt" passes, while "C:\a\mytemplate.txt" fails because the separator
 		    // is required.
-		    if (openFileDialog1.FileName.EndsWith("\\template.txt")) {
+		    if (openFileDialog1.FileName.EndsWith(Path.DirectorySeparatorChar + "template.txt")) {
 			this.textBox1.Text = openFileDialog1.FileName;
 			return (openFileDialog1.FileName);
 		    } else
@@ -811,7 +811,7 @@ namespace BDXUpLoadControl {
 	/// </summary>
 	string GetDigestPath(string str_in) {
 	    string str_out = str_in;
-	    string str_seachkey = "\\template.txt";
+	    string str_seachkey = Path.DirectorySeparatorChar + "template.txt";
 	    int i_index = 0;
 	    int i_deletelength = 0;
 
@@ -820,11 +820,11 @@ namespace BDXUpLoadControl {
 		i_deletelength = str_in.Length - i_index;
 		str_out = str_in.Remove(i_index, i_deletelength);
 
-		i_index = str_out.LastIndexOf("\\");
+		i_index = str_out.LastIndexOf(Path.DirectorySeparatorChar);
 		i_deletelength = str_out.Length - i_index;
 		str_out = str_out.Remove(i_index, i_deletelength);
 
-		str_out += "\\digest.bmp";
+		str_out += Path.DirectorySeparatorChar + "digest.bmp";
 
 		return (str_out);
 	    } catch (Exception) {
@@ -1112,9 +1112,9 @@ namespace BDXUpLoadControl {
 	    try {
 		//クライアント側のフォルダパスを作成
 		str_clientfolder = openFileDialog1.FileName;
-		// Drops the last backslash and the file name, so "C:\data\tpl\template.txt" becomes
+		// Drops the last separator and the file name, so "C:\data\tpl\template.txt" becomes
 		// "C:\data\tpl".
-		int str_deleteindex = str_clientfolder.LastIndexOf("\\");
+		int str_deleteindex = str_clientfolder.LastIndexOf(Path.DirectorySeparatorChar);
 		int str_deletelength = str_clientfolder.Length - str_deleteindex;
 		str_clientfolder = str_clientfolder.Remove(str_deleteindex, str_deletelength);
 	    } catch(Exception) {
