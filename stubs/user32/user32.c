@@ -38,7 +38,6 @@ void SwitchToThisWindow(void *hWnd, int fAltTab)
 	unsigned long items, after;
 	unsigned char *data;
 	XEvent ev;
-
 	XErrorHandler old;
 
 	if (w == 0 || (dpy = XOpenDisplay(NULL)) == NULL)
