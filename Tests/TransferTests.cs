@@ -61,12 +61,13 @@ namespace Tests
 		}
 	}
 
-	// Answers the modal dialogs that open on this thread: message boxes get Yes and their text is
-	// kept; other dialogs have their texts kept and go to OnDialog (default: their accept button).
+	// Answers the modal dialogs that open on this thread: message boxes get Answer (Yes) and their
+	// text is kept; other dialogs have their texts kept and go to OnDialog (default: their accept button).
 	class Dialogs : IDisposable
 	{
 		public List<string> Messages = new List<string>(), Texts = new List<string>();
 		public Action<Form> OnDialog = f => f.AcceptButton.PerformClick();
+		public Func<string, DialogResult> Answer = text => DialogResult.Yes;
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
 		HashSet<Form> seen = new HashSet<Form>();
 
@@ -80,7 +81,7 @@ namespace Tests
 					if (text != null)
 					{
 						Messages.Add((string)text.GetValue(f));
-						f.DialogResult = DialogResult.Yes;
+						f.DialogResult = Answer((string)text.GetValue(f));
 						continue;
 					}
 					Texts.Add(string.Join("\n", All(f).Select(c => c.Text).Concat(All(f).OfType<ListBox>().SelectMany(l => l.Items.Cast<object>().Select(o => o.ToString())))));
