@@ -316,9 +316,11 @@ namespace DALVITRO.Easymenu {
       			break;
       	}
 
-      spnNumChpBtnsPerPg.Text = System.Convert.ToString(document.TotalChapterButtons);
-      spnNumChpBtnRows.Text = System.Convert.ToString(document.ChapterButtonRows);
-      spnNumChpBtnCols.Text = System.Convert.ToString(document.ChapterButtonColumns);
+      // Values, not Text: on Mono a Text set right after a clamped one leaves Value as it was.
+      // Rows and columns first, as their change sets the total to rows x columns.
+      spnNumChpBtnRows.Value = Math.Max(document.ChapterButtonRows, spnNumChpBtnRows.Minimum);
+      spnNumChpBtnCols.Value = Math.Max(document.ChapterButtonColumns, spnNumChpBtnCols.Minimum);
+      spnNumChpBtnsPerPg.Value = Math.Max(document.TotalChapterButtons, spnNumChpBtnsPerPg.Minimum);
 
     	switch (document.ChpBtnLayout) {
     		case ChapterButtonLayout.Top2Bottom:
