@@ -11,6 +11,9 @@ using System.Threading;
 using System.Windows.Forms;
 using DALVITRO.Easymenu;
 
+// One program's windows at a time: Mono's drawing is not safe across test threads.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	static class EasymenuRun
