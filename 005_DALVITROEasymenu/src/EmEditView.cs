@@ -2152,11 +2152,14 @@ namespace DALVITRO.Easymenu
 		{
 			// The panel border is shown only while kbControl has focus.
 			pnlDraw.BorderStyle = BorderStyle.FixedSingle;
+			// Mono makes the panel a new window on top of the canvas; put it back behind.
+			pnlDraw.SendToBack();
 		}
 
 		private void kbControl_Leave(object sender, System.EventArgs e)
 		{
 			pnlDraw.BorderStyle = BorderStyle.None;
+			pnlDraw.SendToBack();
 		}
 
 		private void kbControl_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -44,6 +44,13 @@ namespace DALVITRO.Easymenu
 				// A stub pointing away from the other end counts against a first turn along its
 				// own axis, since the route would run back over it; a tie follows the source stub.
 				Point2D s0 = (Point2D)Pts[0], s = (Point2D)Pts[1], d = (Point2D)Pts[2], d0 = (Point2D)Pts[3];
+				// Both stubs pointing away from the other button (a wrap-around link) would run back
+				// across both buttons: labelled stubs instead.
+				if (((s.x - s0.x) * (d0.x - s0.x) + (s.y - s0.y) * (d0.y - s0.y) < 0)&&((d.x - d0.x) * (s0.x - d0.x) + (d.y - d0.y) * (s0.y - d0.y) < 0))
+				{
+					g_InitiallyOverlappingConnections.Add(Conn);
+					continue;
+				}
 				if ((s.x != d.x)&&(s.y != d.y))
 				{
 					int hvh = (((s.x - s0.x) * (d.x - s.x) < 0) ? 1 : 0) + (((d.x - d0.x) * (s.x - d.x) < 0) ? 1 : 0);
