@@ -25,6 +25,9 @@ namespace BDXEDLControl
 			InitializeComponent();
 		}
 
+		// Mono's Close leaves a form open while another modal form (the dialog hosting the control) is active.
+		public new void Close() { Dispose(); }
+
 		/// <summary>
 		/// 使用されているリソースに後処理を実行します。
 		/// </summary>
