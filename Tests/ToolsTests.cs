@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using DALVITRO.Easymenu;
 using Xunit;
 
-// Windows Forms on Mono runs on one thread at a time: test classes that start the program must not run in parallel.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
 	public class ToolsTests
