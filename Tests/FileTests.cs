@@ -10,9 +10,6 @@ using System.Windows.Forms;
 using DALVITRO.Easymenu;
 using Xunit;
 
-// Every test drives forms on its own thread while Dialogs reads all open forms: one test at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
 	public class FileTests : IDisposable
