@@ -19,14 +19,6 @@ namespace Tests
 	{
 		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
-		internal static EmMainWindow StartEdit()
-		{
-			EmMainWindow window = Start();
-			foreach (string page in new[] { "P0Next", "P1Next", "P2Next", "P3Next", "P4Next", "P5Finish" })
-				Click(window.wizardView, page + "Button_Click");
-			return window;
-		}
-
 		static void Mouse(EmEditView view, string what, int x, int y)
 		{
 			Call(view, "picDrawArea_Mouse" + what, null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));

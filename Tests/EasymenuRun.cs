@@ -29,6 +29,15 @@ namespace Tests
 			return window;
 		}
 
+		// Starts the program and finishes the wizard with its defaults, pressing Next on each page.
+		public static EmMainWindow StartEdit()
+		{
+			EmMainWindow window = Start();
+			foreach (string page in new[] { "P0Next", "P1Next", "P2Next", "P3Next", "P4Next", "P5Finish" })
+				Call(window.wizardView, page + "Button_Click", null, EventArgs.Empty);
+			return window;
+		}
+
 		// Runs the message loop until done() holds; fails after the given time.
 		public static void Pump(Func<bool> done, int seconds = 30)
 		{

@@ -20,13 +20,6 @@ namespace Tests
 
 		public void Dispose() { Directory.Delete(dir, true); }
 
-		// Presses Next on every wizard page and then Finish, as the user does.
-		static void Finish(EmMainWindow window)
-		{
-			foreach (string page in new[] { "P0Next", "P1Next", "P2Next", "P3Next", "P4Next", "P5Finish" })
-				EasymenuRun.Call(window.wizardView, page + "Button_Click", null, EventArgs.Empty);
-		}
-
 		// Runs a File menu command whose file dialog gets the given path.
 		static void Run(EmMainWindow window, Dialogs dialogs, string command, string path)
 		{
@@ -49,9 +42,8 @@ namespace Tests
 		public void SaveWritesTemplateFolderDigestAndBuild()
 		{
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = EasymenuRun.Start())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
-				Finish(window);
 				Run(window, dialogs, "fileSave", Path.Combine(dir, "Menu.emt"));
 				Assert.StartsWith("Menu", window.Text);
 				Assert.True(File.Exists(Path.Combine(dir, "Menu.bmp")));
@@ -71,9 +63,8 @@ namespace Tests
 		public void SaveAsThenNewThenOpenGivesSameTemplateInEditMode()
 		{
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = EasymenuRun.Start())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
-				Finish(window);
 				string template = Layout(window.document);
 				Run(window, dialogs, "fileSave", Path.Combine(dir, "A.emt"));
 				Run(window, dialogs, "fileSaveAs", Path.Combine(dir, "B.emt"));
@@ -96,9 +87,8 @@ namespace Tests
 		public void DigestBmpOpensItsTemplateAndOneWithoutTemplateIsRefused()
 		{
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = EasymenuRun.Start())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
-				Finish(window);
 				string template = Layout(window.document);
 				Run(window, dialogs, "fileSave", Path.Combine(dir, "A.emt"));
 				EasymenuRun.Call(window, "fileNew_Click", null, EventArgs.Empty);
@@ -116,9 +106,8 @@ namespace Tests
 		public void OverlappingLayoutIsNotSaved()
 		{
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = EasymenuRun.Start())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
-				Finish(window);
 				// The user drags the page back button onto the first chapter button.
 				((EmButton)window.document.NavigationButtons[0]).Position = ((EmButton)window.document.ChapterButtons[0]).Position;
 				Run(window, dialogs, "fileSave", Path.Combine(dir, "A.emt"));

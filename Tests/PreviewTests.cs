@@ -19,7 +19,7 @@ namespace Tests
 		public void PreviewSelectsFollowsSequenceExecutesAndCloses()
 		{
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = CanvasTests.StartEdit())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
 				EmDocument doc = window.document;
 				List<string> seen = new List<string>();

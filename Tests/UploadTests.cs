@@ -21,10 +21,8 @@ namespace Tests
 		{
 			using (Device device = new Device("--model " + model))
 			using (Dialogs dialogs = new Dialogs())
-			using (EmMainWindow window = EasymenuRun.Start())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
 			{
-				foreach (string step in new[] { "P0NextButton_Click", "P1NextButton_Click", "P2NextButton_Click", "P3NextButton_Click", "P4NextButton_Click", "P5FinishButton_Click" })
-					EasymenuRun.Call(window.wizardView, step, null, EventArgs.Empty);
 				string folder = Path.Combine(device.Local("templates"), "Menu1");
 				window.document.TemplateFolder = folder;
 				EasymenuRun.SetField(window, "isCurrentTemplateNamed", true);
