@@ -14,11 +14,8 @@ using static Tests.EasymenuRun;
 
 namespace Tests
 {
-	[Collection("Easymenu")]
 	public class CanvasTests
 	{
-		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
-
 		static void Mouse(EmEditView view, string what, int x, int y)
 		{
 			Call(view, "picDrawArea_Mouse" + what, null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));

@@ -12,7 +12,6 @@ using static Tests.EasymenuRun;
 
 namespace Tests
 {
-	[Collection("Easymenu")]
 	public class DetailedEditTests
 	{
 		// Starts the program and finishes the wizard with its defaults (2x3 chapter buttons, page

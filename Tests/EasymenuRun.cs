@@ -63,6 +63,9 @@ namespace Tests
 
 		public static void SetField(object o, string name, object value) { FindField(o.GetType(), name).SetValue(o, value); }
 
+		// Presses a button through its private click handler, e.g. Click(window, "fileNew_Click").
+		public static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
+
 		// Calls a private method, e.g. a click handler: Call(window, "fileNew_Click", null, EventArgs.Empty).
 		public static object Call(object o, string name, params object[] args)
 		{

@@ -12,7 +12,6 @@ using static Tests.EasymenuRun;
 
 namespace Tests
 {
-	[Collection("Easymenu")]
 	public class PreviewTests
 	{
 		[Fact]

@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Tests.EasymenuRun;
 
 namespace Tests
 {
@@ -98,8 +99,6 @@ namespace Tests
 
 	public class TransferTests
 	{
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-		static void Click(object o, string handler) { o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty }); }
 
 		static string Put(string path, string text)
 		{

@@ -12,11 +12,8 @@ using static Tests.EasymenuRun;
 
 namespace Tests
 {
-	[Collection("Easymenu")]
 	public class WizardTests
 	{
-		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
-
 		[Fact]
 		public void WizardPagesLayOutTemplateAndFinishInEditMode()
 		{
