@@ -173,9 +173,10 @@ namespace Dart.PowerTCP.Ftp
 				string line;
 				while ((line = reader.ReadLine()) != null)
 				{
-					string[] fields = Regex.Split(line.Trim(), @"\s+");
-					if (fields.Length < 9) continue;
-					string name = Regex.Match(line.Trim(), @"^(\S+\s+){8}(.*)$").Groups[2].Value;
+					// Eight fields, then the name (which may hold spaces).
+					Match fields = Regex.Match(line.Trim(), @"^(\S+\s+){8}(.+)$");
+					if (!fields.Success) continue;
+					string name = fields.Groups[2].Value;
 					if (name == "." || name == "..") continue;
 					entries.Add(new ListEntry { Name = name, Type = line[0] == 'd' ? EntryType.Directory : EntryType.File });
 				}
