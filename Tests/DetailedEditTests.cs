@@ -77,6 +77,32 @@ namespace Tests
 			}
 		}
 
+		// Tab 6 shown for the first time, after tab 5's Cancel: nothing changed there, so its Apply
+		// and Cancel stay off and the user moves on (Mono selects its default images as it makes
+		// the image list's handle).
+		[Fact]
+		public void TabShownAfterCancelHasNothingToApply()
+		{
+			using (new Dialogs())
+			using (EmMainWindow window = Start())
+			{
+				EmDetailedEditView view = AfterWizard(window);
+				Edit(view, 5, () => C<CheckBox>(view, "chkChpBtnNumDisp").Checked ^= true, "btnDEpg5Cancel");
+				TabControl tabs = C<TabControl>(view, "tabDetailedEdit");
+				tabs.SelectedIndex = 5;
+				Application.DoEvents();
+				Assert.Equal(5, tabs.SelectedIndex);
+				Assert.False(C<Button>(view, "btnDEpg6Apply").Enabled || C<Button>(view, "btnDEpg6Cancel").Enabled);
+				tabs.SelectedIndex = 6;
+				Assert.Equal(6, tabs.SelectedIndex);
+				// The user's first pick of a default image after the wizard counts.
+				tabs.SelectedIndex = 5;
+				ListView list = C<ListView>(view, "lstNavBtnDefaultImages");
+				list.Items[list.SelectedIndices[0] == 0 ? 1 : 0].Selected = true;
+				Assert.True(C<Button>(view, "btnDEpg6Apply").Enabled);
+			}
+		}
+
 		[Fact]
 		public void EachTabsCancelRestoresControls()
 		{

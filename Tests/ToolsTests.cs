@@ -54,6 +54,27 @@ namespace Tests
 			}
 		}
 
+		// A number typed over the IP address's third part is its value once focus leaves the box.
+		[Fact]
+		public void TypedNumberIsKeptWhenFocusLeaves()
+		{
+			using (Dialogs dialogs = new Dialogs())
+			using (EmMainWindow window = EasymenuRun.Start())
+			{
+				dialogs.OnDialog = f =>
+				{
+					EasymenuRun.Field<TabControl>(f, "tabOptions").SelectedTab = EasymenuRun.Field<TabPage>(f, "tabMainUnit");
+					NumericUpDown spin = EasymenuRun.Field<NumericUpDown>(f, "spnIP3");
+					spin.Focus();
+					spin.Controls.OfType<TextBox>().Single().Text = "1";
+					EasymenuRun.Field<NumericUpDown>(f, "spnIP4").Focus();
+					EasymenuRun.Call(f, "btnOK_Click", null, EventArgs.Empty);
+				};
+				EasymenuRun.Call(window, "toolOption_Click", null, EventArgs.Empty);
+				Assert.Equal("127.0.1.1", window.config.IPAddress);
+			}
+		}
+
 		[Fact]
 		public void VersionInfoShowsVersion()
 		{

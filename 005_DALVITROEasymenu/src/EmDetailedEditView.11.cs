@@ -87,7 +87,12 @@ namespace DALVITRO.Easymenu
 
 		private void ValidateOnSpinLeave(object sender, System.EventArgs e)
 		{
-			decimal val = ((NumericUpDown)sender).Value;
+			// The typed text becomes Value, kept within Minimum and Maximum: on Mono reading
+			// Value does not always parse it.
+			NumericUpDown spin = (NumericUpDown)sender;
+			decimal val;
+			if (decimal.TryParse(spin.Text, out val))
+				spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, val));
 		}
 
 		/// <summary>

@@ -546,6 +546,9 @@ namespace DALVITRO.Easymenu {
 		/// </summary>
 		private void ResetTab6() {
       reset = true;
+      // The image list's handle is made here, under reset, rather than when the tab is first
+      // shown: Mono raises a selection event for each selected item as it makes the handle.
+      _ = lstNavBtnDefaultImages.Handle;
       
 		// navigation buttons
 

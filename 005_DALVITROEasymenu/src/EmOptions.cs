@@ -1063,7 +1063,12 @@ namespace DALVITRO.Easymenu
 		}
 		private void ValidateOnSpinLeave(object sender, System.EventArgs e)
 		{
-			decimal value = ((NumericUpDown)sender).Value ;
+			// The typed text becomes Value, kept within Minimum and Maximum: on Mono reading
+			// Value does not always parse it.
+			NumericUpDown spin = (NumericUpDown)sender;
+			decimal value;
+			if (decimal.TryParse(spin.Text, out value))
+				spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, value));
 
 		}
 	}

@@ -1804,8 +1804,12 @@ namespace DALVITRO.Easymenu
 		/// <param name="e">Event information</param>
         private void ValidateOnSpinLeave(object sender, EventArgs e)
         {
-            // Reading Value validates the text typed by the user
-            decimal value = ((NumericUpDown)sender).Value;
+            // The typed text becomes Value, kept within Minimum and Maximum: on Mono reading
+            // Value does not always parse it.
+            NumericUpDown spin = (NumericUpDown)sender;
+            decimal value;
+            if (decimal.TryParse(spin.Text, out value))
+                spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, value));
         }
 
         /// <summary>
