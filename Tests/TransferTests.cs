@@ -110,7 +110,7 @@ namespace Tests
 		// Picks the file in the control's own file dialog, then presses Upload.
 		static void UploadEdl(Device device, string file, Dialogs dialogs)
 		{
-			BDXEDLControl.BDXEDLControl control = new BDXEDLControl.BDXEDLControl { Server = "127.0.0.1", ServerPort = device.Port };
+			BDXEDLControl.BDXEDLControl control = new BDXEDLControl.BDXEDLControl { Server = "127.0.0.1", ServerPort = device.Port, UserName = "bd-x200-user", Passwd = "any" };
 			Field<OpenFileDialog>(control, "openFileDialog1").FileName = file;
 			Click(control, "button1_Click");
 			if (Field<Button>(control, "button2").Enabled)

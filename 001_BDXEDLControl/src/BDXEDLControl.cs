@@ -81,7 +81,7 @@ namespace BDXEDLControl
 		//内部用パラメータを格納
 		private string prop_str_Server = "";
 		/// <summary>
-		/// Only Server and ServerPort are copied into the FTP client, at each upload, so a change
+		/// Server, ServerPort, UserName and Passwd are copied into the FTP client, at each upload, so a change
 		/// takes effect on the next upload.
 		/// </summary>
 		private int prop_i_ServerPort = 0;
@@ -378,8 +378,8 @@ namespace BDXEDLControl
 					//指定ユーザでログイン
 					this.BDXFtp.Server = Server;
 					this.BDXFtp.ServerPort = ServerPort;
-					this.BDXFtp.UserName = "bd-x200-user";
-					this.BDXFtp.Passwd = "PASSWORD_PLACEHOLDER";
+					this.BDXFtp.UserName = UserName;
+					this.BDXFtp.Passwd = Passwd;
 					this.BDXFtp.AppVersion = "99.99.9999.9999";
 		
 					//インターネット接続
