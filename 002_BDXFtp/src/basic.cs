@@ -250,10 +250,12 @@ namespace BDXFtp
 		{
 			try
 			{
-				// Existence is judged only by whether the listing call throws; the returned
-				// listing is not examined.
-				ftp1.List(str_filename, false);
-				return 0;
+				// The file exists only if the listing call succeeds and returns at least one
+				// entry.
+				Listing dlg = ftp1.List(str_filename, false);
+				foreach(ListEntry l in dlg)
+					return 0;
+				return -1;
 			}
 			catch(Exception e)
 			{
@@ -328,13 +330,13 @@ namespace BDXFtp
 				foreach(string s in str_listing)
 				{
 					// The first listed name with the prefix wins, so the result depends on listing
-					// order. Replace removes every occurrence of the prefix, not just the leading
-					// one; for example, "rem." on "rem.1048576" gives "1048576".
+					// order. Only the leading prefix is removed; for example, "rem." on
+					// "rem.1048576" gives "1048576".
 					if(s == "-1")
 						return "-1";
 					if(s.StartsWith(str_filetop))
 					{
-						string s2 = s.Replace(str_filetop, "");
+						string s2 = s.Substring(str_filetop.Length);
 						return s2;
 					}
 				}
@@ -444,8 +446,8 @@ namespace BDXFtp
 			//サーバ上にあるBDXのバージョン情報のファイル名を変数に格納する
 			try
 			{		
-				// Matches the first file name beginning with capital L and removes every "L" from
-				// that name.
+				// Matches the first file name beginning with capital L and removes that leading
+				// "L" from the name.
 				string infofile = GetInfoFile("L");
 				return infofile;
 			}
