@@ -615,7 +615,7 @@ namespace BDXDownLoadControl
 				}
 				catch(Exception ){
 					f2.Close();
-					ExitByError(3);
+					ExitByError(1);
 					MessageBox.Show(ErrStringD9);
 					throw;
 				}
