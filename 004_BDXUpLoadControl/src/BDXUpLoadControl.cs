@@ -760,11 +760,12 @@ namespace BDXUpLoadControl {
 		  default:
 		    //パスの親フォルダのdigest.bmp のファイルパス作成
 		    string str_filename = openFileDialog1.FileName;
-		    // On "error" the message is shown but ShowPreview still runs with "error" as the path
-		    // and groupBox3 is still enabled.
+		    // On "error" the message is shown, no preview is attempted and groupBox3 stays
+		    // disabled.
 		    if ((str_filename = GetDigestPath(str_filename)) == "error") {
 			this.groupBox3.Enabled = false;
 			MessageBox.Show(ErrStringU2);
+			break;
 		    }
 		    //PictureBox に digest.bmp を表示
 		    ShowPreview(str_filename);
@@ -840,7 +841,10 @@ namespace BDXUpLoadControl {
 	    try {
 		Bitmap bitmap1 = new Bitmap(str_in);
 		this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
+		Image oldImage = this.pictureBox1.Image;
 		this.pictureBox1.Image = bitmap1;
+		if (oldImage != null)
+		    oldImage.Dispose();
 		return (0);
 	    } catch (Exception) {
 		return (-1);
