@@ -865,7 +865,8 @@ namespace DALVITRO.Easymenu
             {
                 bgFirstPage = new Bitmap( CanvasImage.Width, CanvasImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
 				Graphics grp = Graphics.FromImage( bgFirstPage );
-				grp.FillRectangle( new SolidBrush( Color.FromArgb( document.DefaultBackgroundColor ) ), 0, 0, bgFirstPage.Width, bgFirstPage.Height );
+				using( SolidBrush fillBrush = new SolidBrush( Color.FromArgb( document.DefaultBackgroundColor ) ) )
+					grp.FillRectangle( fillBrush, 0, 0, bgFirstPage.Width, bgFirstPage.Height );
 
                 DrawBackGround( grp, 0 );
                 grp.Dispose();
@@ -963,8 +964,8 @@ namespace DALVITRO.Easymenu
 				// GetThumbnailImage requires an abort callback; ThumbnailCallback returning false
 				// never aborts.
 				Image.GetThumbnailImageAbort dele = new Image.GetThumbnailImageAbort(ThumbnailCallback);
-				Image image = CanvasImage.GetThumbnailImage(width, height, dele, new System.IntPtr());
-				image.Save(filename, ImageFormat.Bmp);
+				using(Image image = CanvasImage.GetThumbnailImage(width, height, dele, new System.IntPtr()))
+					image.Save(filename, ImageFormat.Bmp);
 			}
 			catch(Exception e)
 			{
