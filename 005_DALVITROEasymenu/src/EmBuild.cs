@@ -789,6 +789,10 @@ namespace DALVITRO.Easymenu
 			{
 				// Any exception above, including a bad index or cast, is traced and shown to the
 				// user, then becomes false, which makes Build stop.
+				if(sw != null)
+				{
+					sw.Close();
+				}
 				EmMainWindow.WriteTrace(ex.Message + ex.StackTrace + "CreateTemplateTxt Failed");
 				easymenuDoc.ShowMessage("CreateTemplateTxtFailed", MessageBoxIcon.Stop, MessageBoxButtons.OK);
 				return false;
@@ -1225,6 +1229,7 @@ namespace DALVITRO.Easymenu
 					// Backgrounds pass the document's jpegQuality here, while the other images in
 					// this class pass 100 in the same place.
 					EmImage.Save(bmp, buildPath + outputFile + ".jpg", easymenuDoc.jpegQuality);
+					gr.Dispose();
 					bmp.Dispose();
 				}
 			}
