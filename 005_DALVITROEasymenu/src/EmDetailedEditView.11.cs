@@ -168,7 +168,7 @@ namespace DALVITRO.Easymenu
 
 						// Disabled matches are passed through to the base handler instead of being
 						// clicked.
-						if( ( aKeyCtl != null ) && ( aKeyCtl.Enabled == true ) )
+						if( ( aKeyCtl is Button ) && ( aKeyCtl.Enabled == true ) )
 						{
 							aKeyCtl.Focus();
 						
