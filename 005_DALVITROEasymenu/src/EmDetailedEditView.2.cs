@@ -525,10 +525,11 @@ namespace DALVITRO.Easymenu
 				((EmNavigationButton)DENavigationButtons[1]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[1]) );
 			}
 			// Fills all five jump slots even when the document has fewer jump buttons. Slots past
-			// TotalPageJumpButtons are copies of document position 2, so every working slot holds
-			// usable data.
+			// TotalPageJumpButtons are copies of the document's first jump button, so every working
+			// slot holds usable data.
 			if( document.PageJumpButtonVisible ){
 				int n;
+				int b = document.PageButtonVisible ? 2 : 0;
 
 				int j = 0;
 				// n walks working slots 2 to 6 while j counts jumps from zero. With
@@ -536,16 +537,16 @@ namespace DALVITRO.Easymenu
 				// and slots 5 and 6 copy position 2.
 				for( n = 2; n < 2+5; n++ ){
 					if( j < document.TotalPageJumpButtons ){
-						((EmNavigationButton)DENavigationButtons[n]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[n]) );
+						((EmNavigationButton)DENavigationButtons[n]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[b + j]) );
 					}else{
-						((EmNavigationButton)DENavigationButtons[n]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[2]) );	//fill with n = 2data
+						((EmNavigationButton)DENavigationButtons[n]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[b]) );	//fill with first jump data
 					}
 					j++;
 				}
 				// The group back/next pair follows the jump buttons in the document list. With
 				// three jump buttons, k = 5, so slot 7 copies position 5 and slot 8 copies
 				// position 6.
-				int k = 2 + document.TotalPageJumpButtons;
+				int k = b + document.TotalPageJumpButtons;
 				((EmNavigationButton)DENavigationButtons[7]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[k]) );
 				k++;
 				((EmNavigationButton)DENavigationButtons[8]).CopyFrom( ((EmNavigationButton)document.NavigationButtons[k]) );
