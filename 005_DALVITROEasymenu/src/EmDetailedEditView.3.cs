@@ -173,7 +173,7 @@ namespace DALVITRO.Easymenu {
       switch (document.NavBtnLayout) {
         case NavigationButtonLayout.Top2Bottom:
           xCord = display.Width / (pageCount + 2);
-          yCord = display.Top;
+          yCord = display.Left;
 
           yPos = display.Top;
           
@@ -268,6 +268,9 @@ namespace DALVITRO.Easymenu {
 				Bitmap loadedBmp = LoadImage(bgAttrib.ImageFile);
 				if (loadedBmp != null) {
 					txtBackgroundFileName.Text = bgAttrib.ImageFile;
+					if (picPreviewBackgroundFile.Image != null) {
+						picPreviewBackgroundFile.Image.Dispose();
+						}
 					picPreviewBackgroundFile.Image = EmImage.ResizeImage(loadedBmp, picPreviewBackgroundFile.Width, picPreviewBackgroundFile.Height, System.Drawing.Color.DarkGray, true);
 					}
 				else {
@@ -491,6 +494,9 @@ namespace DALVITRO.Easymenu {
         if (txtChpBtnHLImgFile.Text != "") { // highlight background file specified
           Bitmap loadedBmp = LoadImage(txtChpBtnHLImgFile.Text);
           if (loadedBmp != null) {
+            if (picPreviewChpBtnHLImg.Image != null) {
+              picPreviewChpBtnHLImg.Image.Dispose();
+              }
             picPreviewChpBtnHLImg.Image = EmImage.ResizeImage(loadedBmp, picPreviewChpBtnHLImg.Width, picPreviewChpBtnHLImg.Height, Color.DarkGray, true);
 						}
 					}
