@@ -272,6 +272,10 @@ namespace DALVITRO.Easymenu
 				{
 					this.picPreviewChpBtnHLImg.Image = EmImage.ResizeImage(aBitmap, picPreviewChpBtnHLImg.Width, picPreviewChpBtnHLImg.Height, Color.DarkGray, true);
 				}
+				else if (aBitmap != null)
+				{
+					aBitmap.Dispose();
+				}
 			}
 			else
 			{
