@@ -148,6 +148,9 @@ namespace DALVITRO.Easymenu
 		/// tries again on a later call if the load failed.
 		/// </summary>
 		private bool resourceFileLoaded = false;
+		// Result of the last Serialize and Deserialize calls.
+		private bool serializeSucceeded = false;
+		private bool deserializeSucceeded = false;
 
 		//Access Modifiers
 		public String TemplateFolder = "";
@@ -921,6 +924,11 @@ namespace DALVITRO.Easymenu
 
 				//then, deserialize original template info
 				Deserialize(templatefileName);
+				if (deserializeSucceeded == false)
+				{
+					ShowMessage("ErrorOpeningTemplate",MessageBoxIcon.Error , MessageBoxButtons.OK);
+					return false;
+				}
 				// If an image is missing, the error is shown but opening still finishes and true
 				// is returned, so the menu is displayed and can be written out again with Save As.
 				if (UpdateImageFilePaths(templatefileName) == false)
@@ -964,10 +972,10 @@ namespace DALVITRO.Easymenu
 		public bool SaveDocument(string fileName)
 		{
 			//simply save current template over the loaded file
-			Save(fileName);
+			bool saved = Save(fileName);
 			// Save treats its argument as the template folder, so callers pass a folder path here,
 			// not a .emt file name.
-			return true;
+			return saved;
 		}
 
 		/// <summary>
@@ -976,9 +984,9 @@ namespace DALVITRO.Easymenu
 		public bool SaveDocumentAs(string templateFile)
 		{
 			//save current template into a specified file
-			Save(templateFile);
+			bool saved = Save(templateFile);
 			// Same as SaveDocument: the argument is the folder the template is written into.
-			return true;
+			return saved;
 		}
 
 		/// <summary>
@@ -1220,7 +1228,7 @@ namespace DALVITRO.Easymenu
 			if (RestoreImagePaths() == false)
 				return false;
 
-			return true;
+			return serializeSucceeded;
 		}
 
 		public bool SaveDigest(string fullFoldername)
@@ -1703,10 +1711,12 @@ namespace DALVITRO.Easymenu
 			// Writes every field in a set order. The top-level elements may appear in any order
 			// for Deserialize, but the nested readers (SafetyZone, positions, the three
 			// attributes) expect exactly the child order written here.
+			serializeSucceeded = false;
+			XmlTextWriter writer = null;
 			try
 			{
 				//create XMLTextWriter
-				XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8);
+				writer = new XmlTextWriter(fileName, Encoding.UTF8);
 				writer.Formatting = Formatting.Indented;
 
 				EmDocument emDoc = this;
@@ -1957,7 +1967,8 @@ namespace DALVITRO.Easymenu
 
 				//close writer
 				writer.Close();
-
+				writer = null;
+				serializeSucceeded = true;
 			}
 			catch (IOException iex)
 			{
@@ -1967,6 +1978,20 @@ namespace DALVITRO.Easymenu
 			catch (Exception ex)
 			{
 				Trace.WriteLine("Exception", ex.Message);
+			}
+			finally
+			{
+				if (writer != null)
+				{
+					try
+					{
+						writer.Close();
+					}
+					catch (Exception cex)
+					{
+						Trace.WriteLine("Exception", cex.Message);
+					}
+				}
 			}
 		}
 
@@ -1978,6 +2003,7 @@ namespace DALVITRO.Easymenu
 			// Title and Chapter hold each text read before it is added to its list.
 			string Title = "";
 			string Chapter = "";
+			deserializeSucceeded = false;
 
 			try
 			{
@@ -2201,11 +2227,12 @@ namespace DALVITRO.Easymenu
 						}
 					}
 				}
+				deserializeSucceeded = true;
 			}
 			catch (FileNotFoundException fex)
 			{
-				// Parse and file errors are only traced, so a broken file leaves a partly filled
-				// document and OpenDocument still goes on.
+				// Parse and file errors are traced and leave deserializeSucceeded false, which
+				// OpenDocument checks.
 				Trace.WriteLine("FileNotFoundException", fex.Message);
 			}
 			catch (Exception ex)
