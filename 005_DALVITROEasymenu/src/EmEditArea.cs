@@ -129,6 +129,10 @@ namespace DALVITRO.Easymenu
 				zOrderList.Clear();
 				overlapBrush.Dispose();
 				sequence.Dispose();
+				if (showObjectId && idLabel != null)
+				{
+					idLabel.Dispose();
+				}
 			}
 
 			base.Dispose (disposing);
@@ -708,6 +712,10 @@ namespace DALVITRO.Easymenu
 			}
             set
             {
+                if (showObjectId && idLabel != null)
+                {
+                    idLabel.Dispose();
+                }
                 showObjectId = value;
 
                 // A fresh label set is made on each switch on. The one freed on switch off stays
