@@ -434,6 +434,16 @@ namespace DALVITRO.Easymenu
 
 				lastObjectPen.Dispose();
 
+				if (safetyZoneBrush != null)
+				{
+					safetyZoneBrush.Dispose();
+				}
+
+				if (safetyZoneRegion != null)
+				{
+					safetyZoneRegion.Dispose();
+				}
+
 				editArea.Dispose();
 			}
 			base.Dispose( disposing );
@@ -1530,7 +1540,7 @@ namespace DALVITRO.Easymenu
 
 					// Index 0 of cboObjectId is the BG entry; while it is selected the position
 					// labels keep whatever was last written.
-					if (cboObjectId.SelectedIndex != 0) // if BG is selected do not change group area
+					if (cboObjectId.SelectedIndex != 0 && !selecting) // if BG is selected do not change group area
 					{
 						UpdateTotalSelectionAreaText(selectedRectangles.IndividualRects[lastItem]);
 					}
@@ -1624,6 +1634,7 @@ namespace DALVITRO.Easymenu
 			editArea.Draw();
 			picDrawArea.Image = editArea.CanvasImage;
 
+			handleComboChangeEvent = true;
 
 			UpdateButtonStatus();
 
