@@ -65,6 +65,7 @@ namespace DALVITRO.Easymenu
 
 				FileStream s = new FileStream( fileName, FileMode.Open );
 				BinaryReader bs = new BinaryReader( s );
+				try {
 				TGAHeader header;
 
 				// Load header
@@ -129,7 +130,7 @@ namespace DALVITRO.Easymenu
 				// Skip TGA header
 				int skip = 0;
 				skip += header.idlength;						// Skip TARGA image comment
-				skip += header.colourmaptype * header.colourmaplength;	// Skip color map
+				skip += header.colourmaptype * header.colourmaplength * ((header.colourmapdepth + 7) / 8);	// Skip color map
 				s.Seek( skip, SeekOrigin.Current );
 
 				// Get pixels
@@ -262,6 +263,10 @@ namespace DALVITRO.Easymenu
 					}
 				}
 				return null;
+				} finally {
+					if( bs != null ) bs.Close();
+					if( s != null ) s.Close();
+				}
 			}
 		}
 
@@ -421,6 +426,7 @@ namespace DALVITRO.Easymenu
 			}
 			else
 				g.DrawRectangle( BorderPen, nX + nBorderThickness / 2, nY + nBorderThickness / 2, nWidth - nBorderThickness, nHeight - nBorderThickness );
+			BorderPen.Dispose();
 		}
 	}
 }
