@@ -118,6 +118,37 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SaveThatCannotWriteKeepsTemplateUnsavedAndUnnamed()
+		{
+			using (Dialogs dialogs = new Dialogs())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
+			{
+				// A file already has the name that the template's folder needs.
+				File.WriteAllText(Path.Combine(dir, "Menu"), "");
+				window.document.DocumentModified = true;
+				Run(window, dialogs, "fileSave", Path.Combine(dir, "Menu.emt"));
+				Assert.True(window.document.DocumentModified);
+				Assert.False(EasymenuRun.Field<bool>(window, "isCurrentTemplateNamed"));
+			}
+		}
+
+		[Fact]
+		public void TemplateThatCannotBeReadIsNotOpened()
+		{
+			using (Dialogs dialogs = new Dialogs())
+			using (EmMainWindow window = EasymenuRun.StartEdit())
+			{
+				Run(window, dialogs, "fileSave", Path.Combine(dir, "A.emt"));
+				string file = Path.Combine(dir, "A", "A.emt");
+				File.WriteAllText(file, File.ReadAllText(file).Replace("<ChapterButtonRows>", "<ChapterButtonRows>x"));
+				Run(window, dialogs, "fileOpen", file);
+				Assert.Equal("The template could not be opened completely. Some images may be missing.", dialogs.Messages.Last());
+				Assert.Equal(EmMainWindow.ViewMode.Wizard, window.GetViewMode());
+				Assert.StartsWith("Untitled", window.Text);
+			}
+		}
+
+		[Fact]
 		public void OptionsChangedAreInEmconfigAtNextStart()
 		{
 			string file = Path.Combine(EmConfiguration.GetInstalledPath(), "Emconfig.xml"), kept = File.ReadAllText(file);

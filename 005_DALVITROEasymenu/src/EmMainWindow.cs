@@ -261,9 +261,9 @@ namespace DALVITRO.Easymenu
 			try
 			{
 				Traceswitch = new BooleanSwitch("TraceEnabled", "Entire Application");
-				// OpenOrCreate keeps an existing log file instead of failing, and creates it on
-				// first run.
-				FileStream tmpFileStream = new FileStream("myTraceLog.txt", FileMode.OpenOrCreate);
+				// Append keeps an existing log file and adds to its end instead of failing, and
+				// creates it on first run.
+				FileStream tmpFileStream = new FileStream("myTraceLog.txt", FileMode.Append);
 				TextWriterTraceListener writer = new TextWriterTraceListener(tmpFileStream); 
 				System.Diagnostics.Trace.Listeners.Add(writer);
 				EmMainWindow.WriteTrace("Starting Application");
@@ -1290,8 +1290,8 @@ namespace DALVITRO.Easymenu
 		/// <summary>
 		/// Refuses to save while layout rectangles overlap or the chapter playback button is too
 		/// large. It then writes the template into its folder, asking for a location first if the
-		/// template is unnamed, and builds the output files. It returns false only for those
-		/// refusals or a cancelled dialog; the results of writing and building are reported through
+		/// template is unnamed, and builds the output files. It returns false for those
+		/// refusals, a cancelled dialog or a failed write; the build result is reported through
 		/// the status bar.
 		/// </summary>
 		public bool SaveTemplate()
@@ -1299,6 +1299,7 @@ namespace DALVITRO.Easymenu
 			
 			string dialogName = "";
 			int lastBslash = 0;
+			bool documentSaved = false;
 			EmLayout checklayeroverlap = new EmLayout(document);
 			// Passed by reference so GetOverlappingRectangles can report what kind of overlap it
 			// found; any value other than None blocks the save.
@@ -1360,11 +1361,12 @@ namespace DALVITRO.Easymenu
 				document.TemplateFolder = dialogName;
 
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-				// The modified flag is cleared before writing, so it stays clear even when
-				// SaveDocument fails.
-				document.DocumentModified = false;
 				if(document.SaveDocument(dialogName))
 				{
+					// The modified flag is cleared only after SaveDocument succeeds, so a failed
+					// write still counts as unsaved work.
+					document.DocumentModified = false;
+					documentSaved = true;
 					
 					// The template counts as named only after SaveDocument succeeds, so a failed
 					// first save asks for a location again next time.
@@ -1395,10 +1397,11 @@ namespace DALVITRO.Easymenu
 				// last saved to.
 				string templatefolder = document.TemplateFolder;
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-				document.DocumentModified = false;
 
 				if(document.SaveDocument(templatefolder))
 				{
+					document.DocumentModified = false;
+					documentSaved = true;
 					isCurrentTemplateNamed = true;
 					SetStatus("BuildStartStatus");
 					
@@ -1420,7 +1423,7 @@ namespace DALVITRO.Easymenu
 			}
 			// Refreshes every view after the save, whatever its outcome.
 			document.UpdateAllViews(ViewID.None);
-			return true;
+			return documentSaved;
 		}
 
 		/// <summary>
@@ -1563,9 +1566,17 @@ namespace DALVITRO.Easymenu
 			document.TemplateFolder = GetFolderForTemplate(openfilePath);
 			if(document.OpenDocument(openfilePath))
 			{
-				// The caption changes only when the open succeeds, but the remaining steps run
-				// either way.
+				// The caption changes only when the open succeeds; a failed open starts a new
+				// untitled template instead.
 				SetCaption(System.IO.Path.GetFileNameWithoutExtension(openfilePath));
+			}
+			else
+			{
+				this.Cursor = tempCursor;
+				this.IsTemplateOpen = false;
+				document.DocumentModified = false;
+				this.fileNew_Click(sender, e);
+				return;
 			}
 			document.DocumentName = openfilePath;
 			this.SetViewMode(EmMainWindow.ViewMode.Edit);
