@@ -757,11 +757,13 @@ namespace DALVITRO.Easymenu
 				// After confirmation, page 1's layout text and path are copied to every row.
 				string temp = lstBackgroundDetails.Items[0].SubItems[2].Text;
 				string layout = lstBackgroundDetails.Items[0].SubItems[1].Text;
+				object layoutTag = lstBackgroundDetails.Items[0].Tag;
 
 				for(int index = 0; index < MaxFileCount; index++)
 				{
 					lstBackgroundDetails.Items[index].SubItems[1].Text = layout;
 					lstBackgroundDetails.Items[index].SubItems[2].Text = temp;
+					lstBackgroundDetails.Items[index].Tag = layoutTag;
 				}
 
 				// The selection handler is called to refresh the preview for the selected row.
