@@ -107,6 +107,7 @@ namespace DALVITRO.Easymenu
         private void Init()
         {
             // Initialize value for Highlight Sequence
+            countLayoutDir = 0; countInverseDir = 0; connectorNumber = 0;
             if (EmDoc.ChpBtnLayout == ChapterButtonLayout.Left2Right)
             {                
                 // A Left2Right layout fills rows, so its lines are rows and the line length is the
@@ -722,12 +723,11 @@ namespace DALVITRO.Easymenu
                     else
                     {
                         // Without page buttons they go to button 1 and to the button numbered
-                        // actualNumberColumns; in a Left2Right layout that number equals
                         // buttonsInLayoutDir, the end of the first line.
                         for (i = 1; i <= 2; i++)
                         {
                             Populate(ObjectIDButtonDir1, EmDoc.TotalChapterButtons + numberPagefeed + EmDoc.TotalPageJumpButtons + i, 1);
-                            Populate(ObjectIDButtonDir2, EmDoc.TotalChapterButtons + numberPagefeed + EmDoc.TotalPageJumpButtons + i, actualNumberColumns);
+                            Populate(ObjectIDButtonDir2, EmDoc.TotalChapterButtons + numberPagefeed + EmDoc.TotalPageJumpButtons + i, buttonsInLayoutDir);
                         }
                     }
                 }
