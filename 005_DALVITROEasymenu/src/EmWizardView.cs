@@ -306,9 +306,9 @@ namespace DALVITRO.Easymenu
                     }
                     else
                     {
-                        // The scan stops at the first file that cannot be loaded, so files listed
-                        // after it are not offered.
-                        break;
+                        // A file that cannot be loaded is skipped, so files listed after it are
+                        // still offered.
+                        continue;
                     }
                 }
 
@@ -1374,6 +1374,7 @@ namespace DALVITRO.Easymenu
                         grpBackButton.ImageFile = (string)this.ButtonFileNames[lstWizP4PgGrpJmpBack.SelectedIndices[0]];
                         loadImage = LoadImage(grpBackButton.ImageFile);
                         iconBackSize = loadImage.Size;
+                        loadImage.Dispose();
                         grpBackButton.Type = EmNavigationButton.ButtonType.GroupBack;
                         checkFileName = CheckHighlightFileName(grpBackButton.ImageFile);
                         if (checkFileName == null)
@@ -1390,6 +1391,7 @@ namespace DALVITRO.Easymenu
                         grpNextButton.ImageFile = (string)this.ButtonFileNames[lstWizP4PgGrpJmpNext.SelectedIndices[0]];
                         loadImage = LoadImage(grpNextButton.ImageFile);
                         iconNextSize = loadImage.Size;
+                        loadImage.Dispose();
                         grpNextButton.Type = EmNavigationButton.ButtonType.GroupNext;
                         checkFileName = CheckHighlightFileName(grpNextButton.ImageFile);
                         if (checkFileName == null)
@@ -1618,6 +1620,8 @@ namespace DALVITRO.Easymenu
                     this.txtWizP1BackImage.Text = this.openFileDialog.FileNames[0];
                     // StretchImage together with the pre-scaled bitmap fills the preview box.
                     picWizP1BackImg.SizeMode = PictureBoxSizeMode.StretchImage;
+                    if (picWizP1BackImg.Image != null)
+                        picWizP1BackImg.Image.Dispose();
                     picWizP1BackImg.Image = EmImage.ResizeImage( image, picWizP1BackImg.Width, picWizP1BackImg.Height, 
                                                                          Color.DarkGray, true );
                 }
