@@ -1886,7 +1886,7 @@ namespace DALVITRO.Easymenu
                         Control ctrl = IsMyAccessKey(tmpTab, str);
                         // Disabled matches fall through; for example, Alt+A while Apply is greyed
                         // out does nothing here.
-                        if (ctrl != null && ctrl.Enabled)
+                        if (ctrl is Button && ctrl.Enabled)
                         {
                             ctrl.Focus();
                             ((Button)ctrl).PerformClick();
