@@ -3,10 +3,10 @@
 # Emconfig.xml names; under Xvfb with openbox where there is no display. Builds first when needed.
 # Port 21 needs root. The packages come from .ci/run.
 cd "$(dirname "$0")"
-[ -f 005_DALVITROEasymenu/bin/Debug/Easymenu.exe ] || dotnet build Easymenu.sln || exit 1
+[ -f DALVITRO.Easymenu/bin/Debug/Easymenu.exe ] || dotnet build Easymenu.sln || exit 1
 /usr/bin/python3 stubs/bdx_device.py & device=$!
 trap 'kill $device' EXIT
-cd 005_DALVITROEasymenu/bin/Debug
+cd DALVITRO.Easymenu/bin/Debug
 if [ -n "$DISPLAY" ]; then
 	mono Easymenu.exe
 else

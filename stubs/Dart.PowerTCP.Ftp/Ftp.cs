@@ -1,6 +1,6 @@
 /*
  * Stand-in for the commercial Dart.PowerTCP.Ftp library, which no package registry serves.
- * It holds only the members that 002_BDXFtp/src/basic.cs calls, and does the work through the
+ * It holds only the members that BDXFtp/src/basic.cs calls, and does the work through the
  * framework's System.Net.FtpWebRequest. FtpWebRequest keeps no session, so this class keeps the
  * current remote folder itself and every request logs in again. Every refused reply throws.
  */
