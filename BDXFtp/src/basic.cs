@@ -218,15 +218,15 @@ namespace BDXFtp
 		{
 			
 			StringCollection str_listing = new StringCollection();
-			Listing dlg=null;
+			Listing listing=null;
 			
 			try
 			{
 				// Only entries of type File are kept. An empty folder gives an empty collection,
 				// while a failure gives a collection holding the single item "-1", which callers
 				// must check for.
-				dlg = ftp1.List("*", true);
-				foreach(ListEntry l in dlg)
+				listing = ftp1.List("*", true);
+				foreach(ListEntry l in listing)
 				{
 					if(l.Type == EntryType.File)
 					{
@@ -252,8 +252,8 @@ namespace BDXFtp
 			{
 				// The file exists only if the listing call succeeds and returns at least one
 				// entry.
-				Listing dlg = ftp1.List(str_filename, false);
-				foreach(ListEntry l in dlg)
+				Listing listing = ftp1.List(str_filename, false);
+				foreach(ListEntry l in listing)
 					return 0;
 				return -1;
 			}
@@ -509,8 +509,8 @@ namespace BDXFtp
 					return "-1";
 			
 				//フォルダ内のファイルを取得する
-				Listing dlg = ftp1.List("*", true);
-				foreach(ListEntry l in dlg)
+				Listing listing = ftp1.List("*", true);
+				foreach(ListEntry l in listing)
 				{
 					//拡張子がないフォルダのうち、ファイルではないもののみ取得
 					if(l.Type == EntryType.Directory)

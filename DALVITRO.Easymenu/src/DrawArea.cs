@@ -343,12 +343,12 @@ namespace DALVITRO.Easymenu
 			ImageAttributes attr = new ImageAttributes();
 			// Transparency is a 0 to 100 percent value that scales alpha. For example,
 			// transparency 30 multiplies every pixel's alpha by 0.7.
-			float trans = ((float)(100-transparency))/100;
+			float opacity = ((float)(100-transparency))/100;
 			float[][] matrixItems ={                                                                                                
 									new float[] {1, 0, 0, 0, 0},
 									new float[] {0, 1, 0, 0, 0},
 									new float[] {0, 0, 1, 0, 0},
-									new float[] {0, 0, 0, trans, 0},
+									new float[] {0, 0, 0, opacity, 0},
 									new float[] {0, 0, 0, 0, 1}};
 			ColorMatrix colorMatrix = new ColorMatrix(matrixItems);
 			attr.SetColorMatrix(colorMatrix,ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
@@ -721,8 +721,8 @@ namespace DALVITRO.Easymenu
 		protected void DrawFrame(Rectangle rect, int transparency, int thickness, Color color)
 		{
 			// Maps transparency percent to alpha. For example, 20 gives (100-20)/100*255 = 204.
-			int trans = (int)((float)(100-transparency)/100*0xFF);
-			Color penColor = Color.FromArgb( trans, color );			
+			int alpha = (int)((float)(100-transparency)/100*0xFF);
+			Color penColor = Color.FromArgb( alpha, color );			
 			Brush brush = new SolidBrush(penColor);
 			Pen pen = new Pen(brush, thickness);
 			// Insetting by half the pen width keeps the whole stroke inside rect. A 4-pixel pen on

@@ -1296,56 +1296,56 @@ namespace DALVITRO.Easymenu
 					// empty, and the saved bitmap is a plain fill.
 					x = 0;
 					y = 0;
-					Bitmap	nbpMask = (Bitmap) EmImage.Load(nb.ImageFile);
-					if (nbpMask != null)
+					Bitmap	buttonImage = (Bitmap) EmImage.Load(nb.ImageFile);
+					if (buttonImage != null)
 					{
-						x = nbpMask.Width;
-						y = nbpMask.Height;
+						x = buttonImage.Width;
+						y = buttonImage.Height;
 						// Drawing onto the shared composite accumulates, so where two buttons
 						// overlap, an earlier button's image also appears in a later button's
 						// copy.
-						gr.DrawImage(nbpMask, nb.Position.X, nb.Position.Y, nbpMask.Width, nbpMask.Height);
-						nbpMask.Dispose();
+						gr.DrawImage(buttonImage, nb.Position.X, nb.Position.Y, buttonImage.Width, buttonImage.Height);
+						buttonImage.Dispose();
 					}
 
-					Bitmap	nbpA = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  grpA = Graphics.FromImage(nbpA);
-					grpA.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nbpA.Width, nbpA.Height);
+					Bitmap	backBitmap = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  backGraphics = Graphics.FromImage(backBitmap);
+					backGraphics.FillRectangle(navigationButtonBackgroundBrush, 0, 0, backBitmap.Width, backBitmap.Height);
 					// The copy size follows the loaded image, not GetSize. A larger image is cut
 					// off at the button edge, and a smaller one leaves fill along the right and
 					// bottom.
-					grpA.DrawImage(bmp, 
+					backGraphics.DrawImage(bmp, 
 						new Rectangle(0, 0, x, y), nb.Position.X, nb.Position.Y, x, y, GraphicsUnit.Pixel);
 					// Applied before saving, so a button that is all white or all black gets one
 					// changed pixel.
-					AdjustNavButtonImage(nbpA);
+					AdjustNavButtonImage(backBitmap);
 
-					EmImage.Save(nbpA, buildPath + "arwp.bmp", 100);
-					grpA.Dispose();
-					nbpA.Dispose();
+					EmImage.Save(backBitmap, buildPath + "arwp.bmp", 100);
+					backGraphics.Dispose();
+					backBitmap.Dispose();
 
 					x = 0;
 					y = 0;
 					nb = easymenuDoc.NavigationButtons[1] as EmNavigationButton;
-					nbpMask = (Bitmap)EmImage.Load(nb.ImageFile);
-					if (nbpMask != null)
+					buttonImage = (Bitmap)EmImage.Load(nb.ImageFile);
+					if (buttonImage != null)
 					{
-						x = nbpMask.Width;
-						y = nbpMask.Height;
-						gr.DrawImage(nbpMask, nb.Position.X, nb.Position.Y, nbpMask.Width, nbpMask.Height);
-						nbpMask.Dispose();
+						x = buttonImage.Width;
+						y = buttonImage.Height;
+						gr.DrawImage(buttonImage, nb.Position.X, nb.Position.Y, buttonImage.Width, buttonImage.Height);
+						buttonImage.Dispose();
 					}
 
-					Bitmap	nbaA = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  gr8 = Graphics.FromImage(nbaA);
-					gr8.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nbaA.Width, nbaA.Height);
-					gr8.DrawImage(bmp, 
+					Bitmap	nextBitmap = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  nextGraphics = Graphics.FromImage(nextBitmap);
+					nextGraphics.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nextBitmap.Width, nextBitmap.Height);
+					nextGraphics.DrawImage(bmp, 
 						new Rectangle(0, 0, x, y),nb.Position.X,nb.Position.Y, x, y, GraphicsUnit.Pixel);
-					AdjustNavButtonImage(nbaA);
+					AdjustNavButtonImage(nextBitmap);
 
-					EmImage.Save(nbaA, buildPath + "arwa.bmp", 100);
-					gr8.Dispose();
-					nbaA.Dispose();
+					EmImage.Save(nextBitmap, buildPath + "arwa.bmp", 100);
+					nextGraphics.Dispose();
+					nextBitmap.Dispose();
 				}
 
 				if (easymenuDoc.PageJumpButtonVisible)
@@ -1356,49 +1356,49 @@ namespace DALVITRO.Easymenu
 					EmNavigationButton	nb = (EmNavigationButton) easymenuDoc.NavigationButtons[easymenuDoc.NavigationButtons.Count - 2];
 					x = 0;
 					y = 0;
-					Bitmap	nbpMask = (Bitmap) EmImage.Load(nb.ImageFile);
-					if (nbpMask != null)
+					Bitmap	buttonImage = (Bitmap) EmImage.Load(nb.ImageFile);
+					if (buttonImage != null)
 					{
-						x = nbpMask.Width;
-						y = nbpMask.Height;
-						gr.DrawImage(nbpMask, nb.Position.X, nb.Position.Y, nbpMask.Width, nbpMask.Height);
-						nbpMask.Dispose();
+						x = buttonImage.Width;
+						y = buttonImage.Height;
+						gr.DrawImage(buttonImage, nb.Position.X, nb.Position.Y, buttonImage.Width, buttonImage.Height);
+						buttonImage.Dispose();
 					}
 
-					Bitmap	nbpA = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  grpA = Graphics.FromImage(nbpA);
-					grpA.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nbpA.Width, nbpA.Height);
-					grpA.DrawImage(bmp, 
+					Bitmap	backBitmap = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  backGraphics = Graphics.FromImage(backBitmap);
+					backGraphics.FillRectangle(navigationButtonBackgroundBrush, 0, 0, backBitmap.Width, backBitmap.Height);
+					backGraphics.DrawImage(bmp, 
 						new Rectangle(0, 0, x, y), nb.Position.X, nb.Position.Y, x, y, GraphicsUnit.Pixel);
-					AdjustNavButtonImage(nbpA);
+					AdjustNavButtonImage(backBitmap);
 
-					EmImage.Save(nbpA, buildPath + "grpjmpp.bmp", 100);
-					grpA.Dispose();
-					nbpA.Dispose();
+					EmImage.Save(backBitmap, buildPath + "grpjmpp.bmp", 100);
+					backGraphics.Dispose();
+					backBitmap.Dispose();
 
 					x = 0;
 					y = 0;
 					nb = (EmNavigationButton) easymenuDoc.NavigationButtons[easymenuDoc.NavigationButtons.Count - 1];
-					nbpMask = (Bitmap)EmImage.Load(nb.ImageFile);
-					if (nbpMask != null)
+					buttonImage = (Bitmap)EmImage.Load(nb.ImageFile);
+					if (buttonImage != null)
 					{
-						x = nbpMask.Width;
-						y = nbpMask.Height;
-						gr.DrawImage(nbpMask, nb.Position.X, nb.Position.Y, nbpMask.Width, nbpMask.Height);
-						nbpMask.Dispose();
+						x = buttonImage.Width;
+						y = buttonImage.Height;
+						gr.DrawImage(buttonImage, nb.Position.X, nb.Position.Y, buttonImage.Width, buttonImage.Height);
+						buttonImage.Dispose();
 					}
 
-					Bitmap	nbaA = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  gr8 = Graphics.FromImage(nbaA);
+					Bitmap	nextBitmap = new Bitmap(nb.GetSize().Width, nb.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  nextGraphics = Graphics.FromImage(nextBitmap);
 
-					gr8.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nbaA.Width, nbaA.Height);
-					gr8.DrawImage(bmp, 
+					nextGraphics.FillRectangle(navigationButtonBackgroundBrush, 0, 0, nextBitmap.Width, nextBitmap.Height);
+					nextGraphics.DrawImage(bmp, 
 						new Rectangle(0, 0, x, y), nb.Position.X, nb.Position.Y, x, y, GraphicsUnit.Pixel);
-					AdjustNavButtonImage(nbaA);
+					AdjustNavButtonImage(nextBitmap);
 
-					EmImage.Save(nbaA, buildPath + "grpjmpa.bmp", 100);
-					gr8.Dispose();
-					nbaA.Dispose();
+					EmImage.Save(nextBitmap, buildPath + "grpjmpa.bmp", 100);
+					nextGraphics.Dispose();
+					nextBitmap.Dispose();
 				}
 
 				navigationButtonBackgroundBrush.Dispose();
@@ -1412,41 +1412,41 @@ namespace DALVITRO.Easymenu
 			if (easymenuDoc.PageJumpButtonVisible)
 			{
 				// @ Only group jump button is being displayed.
-				EmNavigationButton	ngt;
+				EmNavigationButton	jumpButton;
 				// The page-jump button sits at index 2 when the two page buttons come before it,
 				// and at index 0 otherwise. Unlike the images above, it is drawn on the plain fill
 				// colour, not on the background.
 				if (easymenuDoc.PageButtonVisible)
 				{
-					ngt = easymenuDoc.NavigationButtons[2] as EmNavigationButton;
+					jumpButton = easymenuDoc.NavigationButtons[2] as EmNavigationButton;
 
 				}
 				else
 				{
-					ngt = easymenuDoc.NavigationButtons[0] as EmNavigationButton;
+					jumpButton = easymenuDoc.NavigationButtons[0] as EmNavigationButton;
 				}
 
-				Bitmap	ngmp = (Bitmap) EmImage.Load(ngt.ImageFile);
+				Bitmap	jumpImage = (Bitmap) EmImage.Load(jumpButton.ImageFile);
 
 				// Nothing is saved as jmp.bmp when the image does not load.
-				if (ngmp != null)
+				if (jumpImage != null)
 				{
-					Bitmap	ngp = new Bitmap(ngt.GetSize().Width, ngt.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  grpA = Graphics.FromImage(ngp);
+					Bitmap	jumpBitmap = new Bitmap(jumpButton.GetSize().Width, jumpButton.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  jumpGraphics = Graphics.FromImage(jumpBitmap);
 
 					Brush	brush2 = new SolidBrush(navigationButtonBackgroundColor);
-					grpA.FillRectangle(brush2, 0, 0, ngp.Width, ngp.Height);
+					jumpGraphics.FillRectangle(brush2, 0, 0, jumpBitmap.Width, jumpBitmap.Height);
 					brush2.Dispose();
 					
 					// The image is drawn at natural size from the corner and is cropped by the
 					// button-sized bitmap.
-					grpA.DrawImage(ngmp, 0, 0, ngmp.Width, ngmp.Height);
-					ngmp.Dispose();
-					grpA.Dispose();
+					jumpGraphics.DrawImage(jumpImage, 0, 0, jumpImage.Width, jumpImage.Height);
+					jumpImage.Dispose();
+					jumpGraphics.Dispose();
 
-					AdjustNavButtonImage(ngp);
-					EmImage.Save(ngp, buildPath + "jmp.bmp", 100);
-					ngp.Dispose();
+					AdjustNavButtonImage(jumpBitmap);
+					EmImage.Save(jumpBitmap, buildPath + "jmp.bmp", 100);
+					jumpBitmap.Dispose();
 				}
 			}
 
@@ -1456,44 +1456,44 @@ namespace DALVITRO.Easymenu
 			if (easymenuDoc.PageJumpButtonVisible)
 			{
 				// @ Only group jump button is being displayed.
-				EmNavigationButton	ngt;
+				EmNavigationButton	jumpButton;
 				if (easymenuDoc.PageButtonVisible)
 				{
-					ngt = easymenuDoc.NavigationButtons[2] as EmNavigationButton;
+					jumpButton = easymenuDoc.NavigationButtons[2] as EmNavigationButton;
 
 				}
 				else
 				{
-					ngt = easymenuDoc.NavigationButtons[0] as EmNavigationButton;
+					jumpButton = easymenuDoc.NavigationButtons[0] as EmNavigationButton;
 				}
 
-				Bitmap	ngmp;
+				Bitmap	jumpImage;
 				// Only the exact empty string counts as unset here; any other value goes to Load.
 				if (easymenuDoc.PageJumpCurrentFile != "")
 				{
-					ngmp = (Bitmap) EmImage.Load(easymenuDoc.PageJumpCurrentFile);
+					jumpImage = (Bitmap) EmImage.Load(easymenuDoc.PageJumpCurrentFile);
 				}
 				else
 				{
-					ngmp = (Bitmap) EmImage.Load(ngt.ImageFile);
+					jumpImage = (Bitmap) EmImage.Load(jumpButton.ImageFile);
 				}
 
-				if (ngmp != null)
+				if (jumpImage != null)
 				{
-					Bitmap	ngp = new Bitmap(ngt.GetSize().Width, ngt.GetSize().Height, PixelFormat.Format24bppRgb);
-					Graphics  grpA = Graphics.FromImage(ngp);
+					Bitmap	jumpBitmap = new Bitmap(jumpButton.GetSize().Width, jumpButton.GetSize().Height, PixelFormat.Format24bppRgb);
+					Graphics  jumpGraphics = Graphics.FromImage(jumpBitmap);
 
 					Brush	brush2 = new SolidBrush(navigationButtonBackgroundColor);
-					grpA.FillRectangle(brush2, 0, 0, ngp.Width, ngp.Height);
+					jumpGraphics.FillRectangle(brush2, 0, 0, jumpBitmap.Width, jumpBitmap.Height);
 					brush2.Dispose();
 					
-					grpA.DrawImage(ngmp, 0, 0, ngmp.Width, ngmp.Height);
-					ngmp.Dispose();
-					grpA.Dispose();
+					jumpGraphics.DrawImage(jumpImage, 0, 0, jumpImage.Width, jumpImage.Height);
+					jumpImage.Dispose();
+					jumpGraphics.Dispose();
 
-					AdjustNavButtonImage(ngp);
-					EmImage.Save(ngp, buildPath + "jmpcrt.bmp", 100);
-					ngp.Dispose();
+					AdjustNavButtonImage(jumpBitmap);
+					EmImage.Save(jumpBitmap, buildPath + "jmpcrt.bmp", 100);
+					jumpBitmap.Dispose();
 				}
 			}
 		}

@@ -642,7 +642,7 @@ namespace DALVITRO.Easymenu
 					// The number of page jump buttons is parsed from the combo text, and it also
 					// sets where the group jump buttons sit in the ID combo. With 4, the jump
 					// buttons are IDs 2 to 5, group jump back is ID 6 and group jump next is ID 7.
-					int tdpg = System.Convert.ToInt32(cmbNumPgGrpCtrl.Text);
+					int pageJumpCount = System.Convert.ToInt32(cmbNumPgGrpCtrl.Text);
 					navButton = (EmNavigationButton) DENavigationButtons[7]; // Group Jump Back
 					navButton1 = (EmNavigationButton) DENavigationButtons[8]; // Group Jump Next
 
@@ -659,7 +659,7 @@ namespace DALVITRO.Easymenu
 					{
 						document.ShowMessage("DEGrpJmpBackExceedScreen", MessageBoxIcon.Information, MessageBoxButtons.OK);
 						cmbSelNavBtnType.SelectedIndex = 2; // group jump back
-						cmbNavBtnID.SelectedIndex = 2+ tdpg; // group jump back
+						cmbNavBtnID.SelectedIndex = 2+ pageJumpCount; // group jump back
 						cmbSelNavBtnGrpType.SelectedIndex = 1; // page group
 						spnNavBtnPosX.Focus();
 						checkResults = true;
@@ -669,7 +669,7 @@ namespace DALVITRO.Easymenu
 					{
 						document.ShowMessage("DEGrpJmpBackExceedScreen", MessageBoxIcon.Information, MessageBoxButtons.OK);
 						cmbSelNavBtnType.SelectedIndex = 2; // group jump back
-						cmbNavBtnID.SelectedIndex = 2 + tdpg; // group jump back
+						cmbNavBtnID.SelectedIndex = 2 + pageJumpCount; // group jump back
 						cmbSelNavBtnGrpType.SelectedIndex = 1; // page group
 						spnNavBtnPosY.Focus();
 						checkResults = true;
@@ -685,7 +685,7 @@ namespace DALVITRO.Easymenu
 					{
 						document.ShowMessage("DEGrpJmpNextExceedScreen", MessageBoxIcon.Information, MessageBoxButtons.OK);
 						cmbSelNavBtnType.SelectedIndex = 3; // group jump next
-						cmbNavBtnID.SelectedIndex = 2 + tdpg+1; // group jump next
+						cmbNavBtnID.SelectedIndex = 2 + pageJumpCount+1; // group jump next
 						cmbSelNavBtnGrpType.SelectedIndex = 1; // page group
 						spnNavBtnPosX.Focus();
 						checkResults = true;
@@ -695,7 +695,7 @@ namespace DALVITRO.Easymenu
 					{
 						document.ShowMessage("DEGrpJmpNextExceedScreen", MessageBoxIcon.Information, MessageBoxButtons.OK);
 						cmbSelNavBtnType.SelectedIndex = 3; // group jump next
-						cmbNavBtnID.SelectedIndex = 2 + tdpg+1; // group jump next
+						cmbNavBtnID.SelectedIndex = 2 + pageJumpCount+1; // group jump next
 						cmbSelNavBtnGrpType.SelectedIndex = 1; // page group
 						spnNavBtnPosY.Focus();
 						checkResults = true;
@@ -703,9 +703,9 @@ namespace DALVITRO.Easymenu
 					if(checkResults)
 						return;
 
-					// Checks buffer slots 2 through 1 plus tdpg, and each jump button's combo ID
+					// Checks buffer slots 2 through 1 plus pageJumpCount, and each jump button's combo ID
 					// equals its buffer index.
-					for(int i=2; i < 2 + tdpg; i++)
+					for(int i=2; i < 2 + pageJumpCount; i++)
 					{
 						navButton = (EmNavigationButton) DENavigationButtons[i]; // Jump to chapter
 

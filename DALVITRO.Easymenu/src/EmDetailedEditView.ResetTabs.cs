@@ -158,56 +158,56 @@ namespace DALVITRO.Easymenu {
 
       // The button count is parsed from the combo text, so text that is not a number throws here.
       int pageCount = Convert.ToInt32(cmbNumPgGrpCtrl.Text);
-      int xCord = 0;
-      int yCord = 0;
+      int step = 0;
+      int rowStart = 0;
       int xPos = 0;
       int yPos = 0;
       
-      bool horizontalListBox = true;
+      bool horizontalRow = true;
 
 
-      // xCord is the spacing step: the edge length split into pageCount+2 slots, one for each page
+      // step is the spacing: the edge length split into pageCount+2 slots, one for each page
       // button plus the two end buttons. For example, a width of 720 with 4 pages gives a step of
       // 120. Top and bottom layouts run the row across the width; left and right layouts run it
       // down the height.
       switch (document.NavBtnLayout) {
         case NavigationButtonLayout.Top2Bottom:
-          xCord = display.Width / (pageCount + 2);
-          yCord = display.Left;
+          step = display.Width / (pageCount + 2);
+          rowStart = display.Left;
 
           yPos = display.Top;
           
-          horizontalListBox = true;
+          horizontalRow = true;
           break;
         case NavigationButtonLayout.Bottom2Top:
-          xCord = display.Width / (pageCount + 2);
-          yCord = display.Left;
+          step = display.Width / (pageCount + 2);
+          rowStart = display.Left;
 
           yPos = display.Bottom - NavBtnMaxSize;
 
-          horizontalListBox = true;
+          horizontalRow = true;
           break;
         case NavigationButtonLayout.Left2Right:
-          xCord = display.Height / (pageCount + 2);
-          yCord = display.Top;
+          step = display.Height / (pageCount + 2);
+          rowStart = display.Top;
 
           xPos = display.Left;
 
-          horizontalListBox = false;
+          horizontalRow = false;
           break;
         case NavigationButtonLayout.Right2Left:
-          xCord = display.Height / (pageCount + 2);
-          yCord = display.Top;
+          step = display.Height / (pageCount + 2);
+          rowStart = display.Top;
 
           xPos = display.Right - NavBtnMaxSize;
 
-          horizontalListBox = false;
+          horizontalRow = false;
           break;
       }
 
       // calcuate xpos, ypos
-      xPos = horizontalListBox? yCord: xPos;
-      yPos = horizontalListBox? yPos: yCord;
+      xPos = horizontalRow? rowStart: xPos;
+      yPos = horizontalRow? yPos: rowStart;
       
       ((EmNavigationButton) DENavigationButtons[7]).Position.X = xPos;
       ((EmNavigationButton) DENavigationButtons[7]).Position.Y = yPos;
@@ -215,15 +215,15 @@ namespace DALVITRO.Easymenu {
       // Each page button moves one step further along the row. Continuing the example with a start
       // of 0, buttons 2 to 5 land at 120, 240, 360 and 480, and button 8 lands at 600.
       for (int ctr = 2; ctr < pageCount + 2; ctr++) {
-        xPos = horizontalListBox? xPos + xCord: xPos;
-        yPos = horizontalListBox? yPos: yPos + xCord;
+        xPos = horizontalRow? xPos + step: xPos;
+        yPos = horizontalRow? yPos: yPos + step;
 
         ((EmNavigationButton) DENavigationButtons[ctr]).Position.X = xPos;
         ((EmNavigationButton) DENavigationButtons[ctr]).Position.Y = yPos;        
       }
 
-      xPos = horizontalListBox? xPos + xCord: xPos;
-      yPos = horizontalListBox? yPos: yPos + xCord;
+      xPos = horizontalRow? xPos + step: xPos;
+      yPos = horizontalRow? yPos: yPos + step;
 
       ((EmNavigationButton) DENavigationButtons[8]).Position.X = xPos;
       ((EmNavigationButton) DENavigationButtons[8]).Position.Y = yPos;  

@@ -941,10 +941,10 @@ namespace DALVITRO.Easymenu
 				UpdatePlaybackButtonSize();
 
 				//first, update highlight sequence of the chaptrer buttons
-				EmSequence hbthi= new EmSequence(this);
+				EmSequence sequence= new EmSequence(this);
 				// The highlight order of chapter buttons is rebuilt from the loaded layout before
 				// the menu is shown.
-				hbthi.UpdateHighlightSequence();
+				sequence.UpdateHighlightSequence();
 
 				// Compares the enum name with the configuration string. A mismatch only shows a
 				// notice; the template keeps its own video type.
@@ -1668,7 +1668,7 @@ namespace DALVITRO.Easymenu
 			string extension = "";
 
 			//generate file name
-			string tb = path + Path.DirectorySeparatorChar + "tbox";
+			string textboxImagePath = path + Path.DirectorySeparatorChar + "tbox";
 
 			try
 			{
@@ -1682,13 +1682,13 @@ namespace DALVITRO.Easymenu
 					{
 						//get extension of original file
 						extension = Path.GetExtension(txtBtnAttr.TextboxBkImageFile);
-						tb += extension;
+						textboxImagePath += extension;
 						//make sure image file is not same as save path
-						if (txtBtnAttr.TextboxBkImageFile.ToLower() != tb.ToLower())
+						if (txtBtnAttr.TextboxBkImageFile.ToLower() != textboxImagePath.ToLower())
 						{
 							//copy image file
-							File.Copy(txtBtnAttr.TextboxBkImageFile, tb,true);
-							txtBtnAttr.TextboxBkImageFile = tb;
+							File.Copy(txtBtnAttr.TextboxBkImageFile, textboxImagePath,true);
+							txtBtnAttr.TextboxBkImageFile = textboxImagePath;
 						}
 					}
 				}

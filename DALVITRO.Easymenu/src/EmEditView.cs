@@ -2197,24 +2197,24 @@ namespace DALVITRO.Easymenu
 					finetune = true;
 				}
 
-				bool headAtGate = false;
+				bool isArrowKey = false;
 				switch(e.KeyCode)
 				{
 					case Keys.Down:
 						yLast = (finetune)?  1	:	8;
-						headAtGate = true;
+						isArrowKey = true;
 						break;
 					case Keys.Up:
 						yLast = (finetune)?  -1	:	-8;
-						headAtGate = true;
+						isArrowKey = true;
 						break;
 					case Keys.Left:
 						xLast = (finetune)?  -1	:	-8;
-						headAtGate = true;
+						isArrowKey = true;
 						break;
 					case Keys.Right:
 						xLast = (finetune)?  1	:	8;
-						headAtGate = true;
+						isArrowKey = true;
 						break;
 					default:
 						xLast = 0;
@@ -2222,9 +2222,9 @@ namespace DALVITRO.Easymenu
 						break;
 				}
 
-				// Other keys leave headAtGate false and do nothing, so the modified-values check
+				// Other keys leave isArrowKey false and do nothing, so the modified-values check
 				// applies only to arrow keys.
-				if (headAtGate == true)
+				if (isArrowKey == true)
 				{
 					if(document.DetailedEditTabValuesModified)
 					{

@@ -1242,8 +1242,8 @@ namespace DALVITRO.Easymenu
 		/// </summary>
 		private string ExtractTemplateFolderName(string savedialogFile)
 		{
-			string extractedDialogFile = "";
-			int StrLength ;
+			string templateFolder = "";
+			int lastDot ;
       		
 			if(System.IO.File.Exists(savedialogFile))
 			{
@@ -1253,26 +1253,26 @@ namespace DALVITRO.Easymenu
 				switch(fileExtension1)
 				{
 					case ".emt" :
-						extractedDialogFile = System.IO.Path.GetDirectoryName(savedialogFile);
+						templateFolder = System.IO.Path.GetDirectoryName(savedialogFile);
 						break;
 					default :
 						string filename1 = "";
 												
-						extractedDialogFile = System.IO.Path.GetDirectoryName(savedialogFile);
+						templateFolder = System.IO.Path.GetDirectoryName(savedialogFile);
 						filename1 = System.IO.Path.GetFileNameWithoutExtension(savedialogFile);
-						extractedDialogFile = Path.Combine(extractedDialogFile, filename1);
+						templateFolder = Path.Combine(templateFolder, filename1);
 						break;
 
 				}
 			}
 			else
 			{
-       			StrLength=savedialogFile.LastIndexOf(".");
-      			extractedDialogFile=savedialogFile.Substring(0,StrLength); 
+       			lastDot=savedialogFile.LastIndexOf(".");
+      			templateFolder=savedialogFile.Substring(0,lastDot); 
 			}
       	
 
-			return extractedDialogFile; 
+			return templateFolder; 
 		}
 
 		/// <summary>

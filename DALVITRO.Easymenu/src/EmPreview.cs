@@ -330,9 +330,9 @@ namespace DALVITRO.Easymenu
 
 			// Draw Chapter Buttons
 			int start = 1;
-			int eoi = document.ChapterButtons.Count;
+			int lastObjectId = document.ChapterButtons.Count;
 
-			for(int objectId=start; objectId<=eoi; objectId++){
+			for(int objectId=start; objectId<=lastObjectId; objectId++){
 				// Only the selected button gets drawMode; all others are drawn Normal.
 				if(currentButtonId == objectId)
 					this.DrawButton(objectId, drawMode, false);
@@ -341,12 +341,12 @@ namespace DALVITRO.Easymenu
 			}
 
 			// Draw Navigation Buttons
-			eoi += document.NavigationButtons.Count;
+			lastObjectId += document.NavigationButtons.Count;
 
 			// For example, with 6 chapter and 3 navigation buttons, navigation ids run from 7 to 9
 			// inclusive.
 			start = document.ChapterButtons.Count + 1;
-			for(int objectId=start; objectId<=eoi; objectId++){
+			for(int objectId=start; objectId<=lastObjectId; objectId++){
 				if(currentButtonId == objectId)
 					DrawButton(objectId, drawMode, false);
 				else
