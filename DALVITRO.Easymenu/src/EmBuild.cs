@@ -1296,7 +1296,7 @@ namespace DALVITRO.Easymenu
 					// empty, and the saved bitmap is a plain fill.
 					x = 0;
 					y = 0;
-					Bitmap	buttonImage = (Bitmap) EmImage.Load(nb.ImageFile);
+					Bitmap	buttonImage = EmImage.Load(nb.ImageFile);
 					if (buttonImage != null)
 					{
 						x = buttonImage.Width;
@@ -1327,7 +1327,7 @@ namespace DALVITRO.Easymenu
 					x = 0;
 					y = 0;
 					nb = easymenuDoc.NavigationButtons[1] as EmNavigationButton;
-					buttonImage = (Bitmap)EmImage.Load(nb.ImageFile);
+					buttonImage = EmImage.Load(nb.ImageFile);
 					if (buttonImage != null)
 					{
 						x = buttonImage.Width;
@@ -1356,7 +1356,7 @@ namespace DALVITRO.Easymenu
 					EmNavigationButton	nb = (EmNavigationButton) easymenuDoc.NavigationButtons[easymenuDoc.NavigationButtons.Count - 2];
 					x = 0;
 					y = 0;
-					Bitmap	buttonImage = (Bitmap) EmImage.Load(nb.ImageFile);
+					Bitmap	buttonImage = EmImage.Load(nb.ImageFile);
 					if (buttonImage != null)
 					{
 						x = buttonImage.Width;
@@ -1379,7 +1379,7 @@ namespace DALVITRO.Easymenu
 					x = 0;
 					y = 0;
 					nb = (EmNavigationButton) easymenuDoc.NavigationButtons[easymenuDoc.NavigationButtons.Count - 1];
-					buttonImage = (Bitmap)EmImage.Load(nb.ImageFile);
+					buttonImage = EmImage.Load(nb.ImageFile);
 					if (buttonImage != null)
 					{
 						x = buttonImage.Width;
@@ -1426,7 +1426,7 @@ namespace DALVITRO.Easymenu
 					jumpButton = easymenuDoc.NavigationButtons[0] as EmNavigationButton;
 				}
 
-				Bitmap	jumpImage = (Bitmap) EmImage.Load(jumpButton.ImageFile);
+				Bitmap	jumpImage = EmImage.Load(jumpButton.ImageFile);
 
 				// Nothing is saved as jmp.bmp when the image does not load.
 				if (jumpImage != null)
@@ -1471,11 +1471,11 @@ namespace DALVITRO.Easymenu
 				// Only the exact empty string counts as unset here; any other value goes to Load.
 				if (easymenuDoc.PageJumpCurrentFile != "")
 				{
-					jumpImage = (Bitmap) EmImage.Load(easymenuDoc.PageJumpCurrentFile);
+					jumpImage = EmImage.Load(easymenuDoc.PageJumpCurrentFile);
 				}
 				else
 				{
-					jumpImage = (Bitmap) EmImage.Load(jumpButton.ImageFile);
+					jumpImage = EmImage.Load(jumpButton.ImageFile);
 				}
 
 				if (jumpImage != null)

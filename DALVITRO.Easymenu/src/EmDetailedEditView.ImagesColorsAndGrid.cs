@@ -92,14 +92,14 @@ namespace DALVITRO.Easymenu
 					{
 						chkNavBtnUseSpecImg.Checked	= true;
 						txtNavBtnImgFile.Text		= imageFile;
-						picPreviewNavBtnImg.Image	= EmImage.ResizeImage( (Bitmap)imgBitmap, picPreviewNavBtnImg.Width, picPreviewNavBtnImg.Height, Color.DarkGray, true);
+						picPreviewNavBtnImg.Image	= EmImage.ResizeImage( imgBitmap, picPreviewNavBtnImg.Width, picPreviewNavBtnImg.Height, Color.DarkGray, true);
 					}
 					// Clearing the list selection raises its selection event, which does nothing
 					// here because navBtnImageIndexChange is still false.
 					if(lstNavBtnDefaultImages.SelectedIndices.Count > 0)
 						lstNavBtnDefaultImages.SelectedItems[0].Selected = false;
 				}
-				if ((dENavButton != null) && ((EmNavigationButton)dENavButton).UseHLImage)
+				if ((dENavButton != null) && dENavButton.UseHLImage)
 				{
 					if(highlightFile != "")
 					{
@@ -116,7 +116,7 @@ namespace DALVITRO.Easymenu
 								chkNavBtnUseHLImg.Checked	= false;
 								txtNavBtnHLImgFile.Text		= "";
 							}
-							picPreviewNavBtnHLImg.Image	= EmImage.ResizeImage( (Bitmap)imgBitmap, picPreviewNavBtnHLImg.Width, picPreviewNavBtnHLImg.Height, Color.DarkGray, true);
+							picPreviewNavBtnHLImg.Image	= EmImage.ResizeImage( imgBitmap, picPreviewNavBtnHLImg.Width, picPreviewNavBtnHLImg.Height, Color.DarkGray, true);
 						}
 					}
 				}

@@ -969,24 +969,22 @@ namespace DALVITRO.Easymenu
 		/// <summary>
 		/// Handles Save menu
 		/// </summary>
-		public bool SaveDocument(string fileName)
+		public bool SaveDocument(string templateFolder)
 		{
 			//simply save current template over the loaded file
-			bool saved = Save(fileName);
 			// Save treats its argument as the template folder, so callers pass a folder path here,
 			// not a .emt file name.
-			return saved;
+			return Save(templateFolder);
 		}
 
 		/// <summary>
 		/// Handles SaveAs menu
 		/// </summary>
-		public bool SaveDocumentAs(string templateFile)
+		public bool SaveDocumentAs(string templateFolder)
 		{
 			//save current template into a specified file
-			bool saved = Save(templateFile);
 			// Same as SaveDocument: the argument is the folder the template is written into.
-			return saved;
+			return Save(templateFolder);
 		}
 
 		/// <summary>

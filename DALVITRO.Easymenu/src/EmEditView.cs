@@ -1494,13 +1494,13 @@ namespace DALVITRO.Easymenu
 					// Otherwise the move is the cursor's offset from the press point.
 					if (startPositionUpdated)
 					{
-						dx = selectedRectangles.TotalRect.X - (int)xStart;
-						dy = selectedRectangles.TotalRect.Y - (int)yStart;
+						dx = selectedRectangles.TotalRect.X - xStart;
+						dy = selectedRectangles.TotalRect.Y - yStart;
 					}
 					else
 					{
-						dx = e.X - (int)xStart;
-						dy = e.Y - (int)yStart;
+						dx = e.X - xStart;
+						dy = e.Y - yStart;
 					}
 					editArea.MoveSelectionRelative(dx, dy);
 				}

@@ -847,7 +847,6 @@ namespace DALVITRO.Easymenu
             // Cleared first, so a failed layout leaves P1NextButton_Click on this page.
             DocumentUpdated = false;
 
-            NavigationButtonLayout oldWlNavBtnLayout = document.NavBtnLayout;
             // Apply is disabled now and re-enabled only when the layout fails and the user has to
             // try again.
             this.btnWizP1Apply.Enabled = false;
