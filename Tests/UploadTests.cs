@@ -1,5 +1,5 @@
 /*
- * Issue 6: a template saved and built by Easymenu (File > Save) goes from Tools > Maintenance >
+ * A template saved and built by Easymenu (File > Save) goes from Tools > Maintenance >
  * Upload through the hosted upload control into a slot of the device stand-in, whose port the test
  * sets on the hosted control (the dialog uses 21); the TvType check refuses the other video type.
  */

@@ -1,6 +1,6 @@
 #!/usr/bin/python3
-# Stand-in for the BD-X recorder's FTP service, which the transfer controls (001-004 and
-# BDXDeleteControl) talk to: an FTP server on 127.0.0.1 serving the device's folder tree
+# Stand-in for the BD-X recorder's FTP service, which the transfer controls (BDXFtp and
+# the controls that use it) talk to: an FTP server on 127.0.0.1 serving the device's folder tree
 # (/status, /template/NNN, /EDL). It admits user bd-x200-user with any password, keeps the
 # rem.* and sizeNNN.* files in /status in step with /template at each login, and answers an
 # uploaded /status/transportNNN.busy with backupNNN.complete a second later.

@@ -1,5 +1,5 @@
 /*
- * The delete control that the download (003) and upload (004) controls show in their delete
+ * The delete control that the download and upload controls show in their delete
  * dialog (Form3). The user picks template numbers and, after a yes/no confirmation, the files of
  * those slots (/template/NNN) are deleted on the device through one BDXFtp.basic session with the
  * same steps as the other controls: login, the ftp.enable check in /status, the G{Ver} and log.in

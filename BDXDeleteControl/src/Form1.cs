@@ -1,5 +1,5 @@
 /*
- * The device information dialog that the download (003) and upload (004) controls fill after a
+ * The device information dialog that the download and upload controls fill after a
  * session: model number, firmware version, free space, the size of each of the 30 template slots
  * (-1 = empty) and the connection it was read over. Modal, closed with OK.
  */

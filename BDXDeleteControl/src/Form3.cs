@@ -1,5 +1,5 @@
 /*
- * The delete dialog that the download (003) and upload (004) controls show modally: it hosts the
+ * The delete dialog that the download and upload controls show modally: it hosts the
  * delete control, which those controls give the connection settings and the slot range.
  */
 using System.Windows.Forms;
