@@ -148,9 +148,6 @@ namespace DALVITRO.Easymenu
 		/// tries again on a later call if the load failed.
 		/// </summary>
 		private bool resourceFileLoaded = false;
-		// Result of the last Serialize and Deserialize calls.
-		private bool serializeSucceeded = false;
-		private bool deserializeSucceeded = false;
 
 		//Access Modifiers
 		public String TemplateFolder = "";
@@ -923,8 +920,7 @@ namespace DALVITRO.Easymenu
 				ResetDocument();
 
 				//then, deserialize original template info
-				Deserialize(templatefileName);
-				if (deserializeSucceeded == false)
+				if (Deserialize(templatefileName) == false)
 				{
 					ShowMessage("ErrorOpeningTemplate",MessageBoxIcon.Error , MessageBoxButtons.OK);
 					return false;
@@ -1220,13 +1216,13 @@ namespace DALVITRO.Easymenu
 
 			// Serialize traces and swallows its own errors, so the restore below still runs when
 			// writing the XML fails.
-			Serialize(fileName);
+			bool serialized = Serialize(fileName);
 
 			//image path should restored to absolute path
 			if (RestoreImagePaths() == false)
 				return false;
 
-			return serializeSucceeded;
+			return serialized;
 		}
 
 		public bool SaveDigest(string fullFoldername)
@@ -1704,12 +1700,11 @@ namespace DALVITRO.Easymenu
 		/// <summary>
 		/// Serializes EmDocument to a xml file
 		/// </summary>
-		public void Serialize(string fileName)
+		public bool Serialize(string fileName)
 		{
 			// Writes every field in a set order. The top-level elements may appear in any order
 			// for Deserialize, but the nested readers (SafetyZone, positions, the three
 			// attributes) expect exactly the child order written here.
-			serializeSucceeded = false;
 			XmlTextWriter writer = null;
 			try
 			{
@@ -1966,11 +1961,11 @@ namespace DALVITRO.Easymenu
 				//close writer
 				writer.Close();
 				writer = null;
-				serializeSucceeded = true;
+				return true;
 			}
 			catch (IOException iex)
 			{
-				// Errors are only traced; the method returns normally either way.
+				// Errors are only traced, and the method returns false.
 				Trace.WriteLine("IOException", iex.Message);
 			}
 			catch (Exception ex)
@@ -1991,17 +1986,17 @@ namespace DALVITRO.Easymenu
 					}
 				}
 			}
+			return false;
 		}
 
 		/// <summary>
 		/// Deserializes xml file to EmDocument
 		/// </summary>
-		public void Deserialize(string fileName)
+		public bool Deserialize(string fileName)
 		{
 			// Title and Chapter hold each text read before it is added to its list.
 			string Title = "";
 			string Chapter = "";
-			deserializeSucceeded = false;
 
 			try
 			{
@@ -2225,18 +2220,18 @@ namespace DALVITRO.Easymenu
 						}
 					}
 				}
-				deserializeSucceeded = true;
+				return true;
 			}
 			catch (FileNotFoundException fex)
 			{
-				// Parse and file errors are traced and leave deserializeSucceeded false, which
-				// OpenDocument checks.
+				// Parse and file errors are traced and return false, which OpenDocument checks.
 				Trace.WriteLine("FileNotFoundException", fex.Message);
 			}
 			catch (Exception ex)
 			{
 				Trace.WriteLine("Exception", ex.Message);
 			}
+			return false;
 		}
 
 		public void SetChapterButtonsList(XmlNodeReader reader)
