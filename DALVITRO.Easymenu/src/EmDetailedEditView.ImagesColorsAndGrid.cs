@@ -856,11 +856,11 @@ namespace DALVITRO.Easymenu
 				document.ChapterButtonColumns = columns;
 
 				// Resizes the chapter button list to the new total. A count of 10 with a total of
-				// 8 gives removeCount 2 at removeIndex 7, so the list ends with eight entries.
+				// 8 gives removeCount 2 at removeIndex 8, so the list ends with its first eight entries.
 				if(document.ChapterButtons.Count > document.TotalChapterButtons)
 				{
 					int	removeCount = document.ChapterButtons.Count - document.TotalChapterButtons;
-					int	removeIndex = document.TotalChapterButtons - 1;
+					int	removeIndex = document.TotalChapterButtons;
 					document.ChapterButtons.RemoveRange( removeIndex, removeCount);
 				}
 				else if(document.ChapterButtons.Count < document.TotalChapterButtons)
